@@ -1,0 +1,9 @@
+namespace GooglePlayGames {
+using System;
+
+/// <summary>
+/// Progress is passed as a double, and the callback receives a bool result.
+/// </summary>
+internal delegate void ReportProgress(string id, double progress,
+                                            Action<bool> callback);
+}
