@@ -87,6 +87,7 @@ public class scriptCarStartingStyle : MonoBehaviour {
         {
             GetComponentInChildren<GearboxTransmission>().currentGear = 1;
             GetComponentInChildren<GearboxTransmission>().automatic = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetIsCarAutomatic;
+            scriptSceneControl.Instance.StartCoroutine(scriptSceneControl.Instance.ShowStartSignal());
         }
     }
 
