@@ -137,6 +137,7 @@ public class scriptRaceControll : MonoSingleton<scriptRaceControll>
                         _totalReward = _totalReward +30 ;
 
                         scriptJsonDataHandler.Instance.QuickRaceDataIncrease();
+                        CheckQuickRaceRewards(scriptRaceMenu.Instance.ReturnRaceData.GetQuickRaceData);
                         break;
                     case RaceType.CupRace:
 
