@@ -109,8 +109,8 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
             instanceCar.GetComponentInChildren<GearboxTransmission>().gears[i + 2].ratio = Mathf.Round(MonoSingleton<scriptUI>.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().value * 100.0f) / 10.0f;
         }
 
-        // set the current gear ratios to their initial value
-        MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetInitGearRatios;
+        // set the current gear ratios to a copy of their initial value, so later slider moves leave the initial ratios alone
+        MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios = (float[])MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetInitGearRatios.Clone();
 
         // update the json values
         MonoSingleton<scriptJsonDataHandler>.Instance.JsonUpdateCarData();
