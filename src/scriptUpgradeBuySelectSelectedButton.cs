@@ -41,9 +41,10 @@ public class scriptUpgradeBuySelectSelectedButton : MonoSingleton<scriptUpgradeB
 	}
 
 
-	//onclick event for the buy car color button
-	public void SetCarColors(){
-
+	//onclick event for the buy car color button; each button passes its colour as a scriptVehicleData.CarColorEnum value
+	public void SetCarColors(int color){
+		_selectCar.GetComponent<scriptVehicleUpgradedInfo>().SetCarColour((scriptVehicleData.CarColorEnum)color);
+		MonoSingleton<scriptJsonDataHandler>.Instance.UpdateCarColour(_selectCar);
 	}
 
 	//sets the car buy button
