@@ -58,6 +58,7 @@ public class scriptMainMenu : MonoBehaviour
 	public void ShowOptionMenu()
 	{
 		scriptSoundManager.Instance.TapButton();
+		_optionMenuGameObject.gameObject.SetActive(true);
 	}
 
 	public void PlayTapSound()
