@@ -155,8 +155,8 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 		_currentSelectedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSelectBool = false;
 		string json = JsonConvert.SerializeObject(temp);
 		PlayerPrefs.SetString("PurchasedCarData", json);
-		// Only the transform is switched here; the upgrade-info reference keeps the previous car.
 		_currentSelectedCar = selectedCar;
+		_currentSelectedCarUpdateInfo = selectedCar.GetComponent<scriptVehicleUpgradedInfo>();
 		scriptUI.Instance.GetCarDisplayName.text = _currentSelectedCar.name;
 	}
 
