@@ -297,10 +297,7 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 	/// <param name="i">iteration focus to detect where race has been won and what cup it is.</param>
 	public void SaveCupRaceData(int i)
 	{
-		RaceData temp = JsonConvert.DeserializeObject<RaceData> (PlayerPrefs.GetString ("RaceData"));
-		if (temp == null) {
-			temp = scriptRaceMenu.Instance.ReturnRaceData;
-		}
+		RaceData temp = scriptRaceMenu.Instance.ReturnRaceData;
 		// A cup name not matched here still saves the unchanged data.
 		switch(scriptEntryPayOut.GetSetCupName)
 		{
@@ -332,10 +329,7 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 
 	public void QuickRaceDataIncrease()
 	{
-		RaceData temp = JsonConvert.DeserializeObject<RaceData> (PlayerPrefs.GetString ("RaceData"));
-		if (temp == null) {
-			temp = scriptRaceMenu.Instance.ReturnRaceData;
-		}
+		RaceData temp = scriptRaceMenu.Instance.ReturnRaceData;
 		temp.GetQuickRaceData++;
 		string json = JsonConvert.SerializeObject (temp);
 		PlayerPrefs.SetString ("RaceData", json);
