@@ -257,20 +257,21 @@ public class JobTests
         using (var game = new Game())
         {
             game.BuyFirstCar();
-            game.Do("tap Menu ShowRaceMenu true", "tap Races ShowCCupMenu", "tap Races ShowRaceList true");
+            game.Do("tap Menu ShowRaceMenu true", "tap Races ShowRaceList true", "tap Races ShowCCupMenu");
             Assert.Equal("C Cup", Game.Text("CupTitle"));
             Assert.True(Game.Get<Button>("Race1").interactable);
             Assert.False(Game.Get<Button>("Race2").interactable);
             Assert.False(Game.Get<Button>("BCupButton").interactable);
-            game.Do("tap Race1 SetEntryArawdValue", "tap Races ShowStartRace true");
+            game.Do("tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
             Assert.Equal(new[] { "Entry: 25", "PayOut: 75" }, new[] { Game.Text("Entry"), Game.Text("PayOut") });
             Assert.False(Game.Shown("RaceList"));
-            game.Do("tap Races RaceBackButton false", "tap Races ShowProCupMenu", "tap Race1 SetEntryArawdValue");
+            game.Do("tap Races RaceBackButton false");
             Assert.True(Game.Shown("RaceList"));
+            game.Do("tap Races ShowProCupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
             Assert.Equal(new[] { "Pro Cup", "Entry: 150", "PayOut: 300" }, new[] { Game.Text("CupTitle"), Game.Text("Entry"), Game.Text("PayOut") });
-            game.Do("tap Races ShowBCupMenu", "tap Race1 SetEntryArawdValue");
+            game.Do("tap Races RaceBackButton false", "tap Races ShowBCupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
             Assert.Equal(new[] { "B Cup", "Entry: 50", "PayOut: 120" }, new[] { Game.Text("CupTitle"), Game.Text("Entry"), Game.Text("PayOut") });
-            game.Do("tap Races ShowACupMenu", "tap Race1 SetEntryArawdValue");
+            game.Do("tap Races RaceBackButton false", "tap Races ShowACupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
             Assert.Equal(new[] { "A Cup", "Entry: 75", "PayOut: 170" }, new[] { Game.Text("CupTitle"), Game.Text("Entry"), Game.Text("PayOut") });
         }
     }
@@ -342,8 +343,8 @@ public class JobTests
         using (var game = new Game())
         {
             game.BuyFirstCar();
-            game.Do("tap Menu ShowRaceMenu true", "tap Races ShowCCupMenu", "tap Races ShowRaceList true", "tap Race1 SetEntryArawdValue",
-                "tap Races ShowStartRace true", "tap SceneControl CupRace");
+            game.Do("tap Menu ShowRaceMenu true", "tap Races ShowRaceList true", "tap Races ShowCCupMenu", "tap Races ShowStartRace true",
+                "tap Race1 SetEntryArawdValue", "tap SceneControl CupRace");
             Assert.Equal(575f, Game.Coins);
             Assert.Equal("YC COUPE(Clone)", Game.Find("Enemy").name);
 

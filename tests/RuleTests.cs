@@ -64,7 +64,7 @@ public class RuleTests
         using (var game = new Game())
         {
             game.BuyFirstCar();
-            game.Do("tap Menu ShowRaceMenu true", "tap Races ShowCCupMenu", "tap Races ShowRaceList true", "tap Race1 SetEntryArawdValue");
+            game.Do("tap Menu ShowRaceMenu true", "tap Races ShowRaceList true", "tap Races ShowCCupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
             SetCoins(24f);
             game.Do("tap SceneControl CupRace");
             Assert.True(Game.Shown("LowCoinsNotice"));
@@ -85,7 +85,7 @@ public class RuleTests
         using (var game = new Game())
         {
             game.BuyFirstCar();
-            game.Do("tap Menu ShowRaceMenu true", "tap Races ShowCCupMenu", "tap Races ShowRaceList true");
+            game.Do("tap Menu ShowRaceMenu true", "tap Races ShowRaceList true", "tap Races ShowCCupMenu");
             Assert.Equal(new[] { true, false }, new[] { Game.Get<Button>("Race1").interactable, Game.Get<Button>("Race2").interactable });
             Assert.False(Game.Get<Image>("Trophy1").enabled);
 
@@ -96,7 +96,7 @@ public class RuleTests
                     Assert.Equal(new[] { true, true, true, false }, Enumerable.Range(1, 4).Select(i => Game.Get<Button>("Race" + i).interactable));
                     Assert.Equal(new[] { true, true, false }, Enumerable.Range(1, 3).Select(i => Game.Get<Image>("Trophy" + i).enabled));
                 }
-                game.Do("tap Races ShowCCupMenu", "tap Races ShowRaceList true", "tap Race" + race + " SetEntryArawdValue", "tap Races ShowStartRace true");
+                game.Do("tap Races ShowRaceList true", "tap Races ShowCCupMenu", "tap Races ShowStartRace true", "tap Race" + race + " SetEntryArawdValue");
                 if (race == 3) Assert.Equal(new[] { "Entry: 30", "PayOut: 100" }, new[] { Game.Text("Entry"), Game.Text("PayOut") });
                 game.Do("tap SceneControl CupRace", "tick 5", "cross Player FinishLine", "tick 2", "tap SceneControl EndRace");
             }
@@ -104,7 +104,7 @@ public class RuleTests
             Assert.Equal(6, JsonConvert.DeserializeObject<RaceData>(PlayerPrefs.GetString("RaceData")).GetCup_C_Data);
             Assert.True(Game.Get<Button>("BCupButton").interactable);
             Assert.Contains("achievement YOUR_ACHIEVEMENT_ID_1 ", game.Log);
-            game.Do("tap Races ShowBCupMenu", "tap Race1 SetEntryArawdValue", "tap SceneControl CupRace");
+            game.Do("tap Races ShowRaceList true", "tap Races ShowBCupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue", "tap SceneControl CupRace");
             Assert.Equal("RL SPORT(Clone)", Game.Find("Enemy").name);
         }
     }

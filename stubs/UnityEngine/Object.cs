@@ -67,10 +67,12 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 
-        /// <summary>This object's components, then its children's, depth first.</summary>
+        /// <summary>This object's components, then its children's, depth first; only those on active objects.</summary>
         public T[] GetComponentsInChildren<T>()
         {
-            var found = new List<T>(components.OfType<T>());
+            var found = new List<T>();
+            if (!activeInHierarchy) return found.ToArray();
+            found.AddRange(components.OfType<T>());
             foreach (Transform child in _transform.children) found.AddRange(child.gameObject.GetComponentsInChildren<T>());
             return found.ToArray();
         }
