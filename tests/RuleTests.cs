@@ -104,6 +104,9 @@ public class RuleTests
             Assert.Equal(6, JsonConvert.DeserializeObject<RaceData>(PlayerPrefs.GetString("RaceData")).GetCup_C_Data);
             Assert.True(Game.Get<Button>("BCupButton").interactable);
             Assert.Contains("achievement YOUR_ACHIEVEMENT_ID_1 ", game.Log);
+            game.Restart();
+            Assert.True(Game.Get<Button>("BCupButton").interactable);
+            game.Do("tap Menu ShowRaceMenu true");
             game.Do("tap Races ShowRaceList true", "tap Races ShowBCupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue", "tap SceneControl CupRace");
             Assert.Equal("RL SPORT(Clone)", Game.Find("Enemy").name);
         }
