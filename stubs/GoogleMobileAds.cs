@@ -8,8 +8,7 @@ namespace GoogleMobileAds.Api
 {
     public class AdSize
     {
-        public readonly int width, height;
-        public AdSize(int width, int height) { this.width = width; this.height = height; }
+        public AdSize(int width, int height) { }
     }
 
     public class AdRequest
@@ -20,10 +19,7 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message;
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
     public class BannerView
     {
@@ -57,7 +53,7 @@ namespace GoogleMobileAds.Api
                 if (LoadsFail)
                 {
                     Debug.Log("Ads: " + adUnitId + " failed to load");
-                    if (OnAdFailedToLoad != null) OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+                    if (OnAdFailedToLoad != null) OnAdFailedToLoad(this, new AdFailedToLoadEventArgs());
                 }
                 else
                 {

@@ -26,8 +26,6 @@ namespace UnityEngine
         }
 
         public static void Destroy(Object obj) { EngineHost.Destroy(obj); }
-
-        public override string ToString() { return name; }
     }
 
     public class GameObject : Object
