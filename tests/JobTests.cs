@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -262,18 +261,23 @@ public class JobTests
             Assert.True(Game.Get<Button>("Race1").interactable);
             Assert.False(Game.Get<Button>("Race2").interactable);
             Assert.False(Game.Get<Button>("BCupButton").interactable);
-            game.Do("tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
-            Assert.Equal(new[] { "Entry: 25", "PayOut: 75" }, new[] { Game.Text("Entry"), Game.Text("PayOut") });
+            Assert.Equal(new[] { "C Cup", "Entry: 25", "PayOut: 75" }, FirstRace(game, "ShowCCupMenu"));
             Assert.False(Game.Shown("RaceList"));
             game.Do("tap Races RaceBackButton false");
             Assert.True(Game.Shown("RaceList"));
-            game.Do("tap Races ShowProCupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
-            Assert.Equal(new[] { "Pro Cup", "Entry: 150", "PayOut: 300" }, new[] { Game.Text("CupTitle"), Game.Text("Entry"), Game.Text("PayOut") });
-            game.Do("tap Races RaceBackButton false", "tap Races ShowBCupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
-            Assert.Equal(new[] { "B Cup", "Entry: 50", "PayOut: 120" }, new[] { Game.Text("CupTitle"), Game.Text("Entry"), Game.Text("PayOut") });
-            game.Do("tap Races RaceBackButton false", "tap Races ShowACupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
-            Assert.Equal(new[] { "A Cup", "Entry: 75", "PayOut: 170" }, new[] { Game.Text("CupTitle"), Game.Text("Entry"), Game.Text("PayOut") });
+            Assert.Equal(new[] { "Pro Cup", "Entry: 150", "PayOut: 300" }, FirstRace(game, "ShowProCupMenu"));
+            game.Do("tap Races RaceBackButton false");
+            Assert.Equal(new[] { "B Cup", "Entry: 50", "PayOut: 120" }, FirstRace(game, "ShowBCupMenu"));
+            game.Do("tap Races RaceBackButton false");
+            Assert.Equal(new[] { "A Cup", "Entry: 75", "PayOut: 170" }, FirstRace(game, "ShowACupMenu"));
         }
+    }
+
+    /// <summary>Opens the cup's menu and its first race: the cup's title, the race's entry and payout.</summary>
+    static string[] FirstRace(Game game, string cupMenu)
+    {
+        game.Do("tap Races " + cupMenu, "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue");
+        return new[] { Game.Text("CupTitle"), Game.Text("Entry"), Game.Text("PayOut") };
     }
 
     [Fact]
