@@ -81,7 +81,7 @@ public static class Session
         return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
     }
 
-    /// <summary>Prints the visible UI under the object: texts, buttons, toggles and scroll bars.</summary>
+    /// <summary>Prints the visible UI under the object: texts, buttons, toggles, scroll bars and images that have no children.</summary>
     static void Show(GameObject go)
     {
         if (!go.activeInHierarchy) return;
@@ -93,6 +93,7 @@ public static class Session
             else if (c is Button) Console.WriteLine(go.name + ": button" + (((Button)c).interactable ? "" : " (locked)"));
             else if (c is Toggle) Console.WriteLine(go.name + ": " + (((Toggle)c).isOn ? "on" : "off"));
             else if (c is Scrollbar) Console.WriteLine(go.name + ": value " + ((Scrollbar)c).value.ToString(CultureInfo.InvariantCulture) + ", size " + ((Scrollbar)c).size.ToString(CultureInfo.InvariantCulture));
+            else if (c is Image && go.transform.childCount == 0) Console.WriteLine(go.name + ": image" + (((Image)c).sprite ? " " + ((Image)c).sprite.name : ""));
         }
         for (int i = 0; i < go.transform.childCount; i++) Show(go.transform.GetChild(i).gameObject);
     }
