@@ -157,6 +157,7 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 		PlayerPrefs.SetString("PurchasedCarData", json);
 		_currentSelectedCar = selectedCar;
 		_currentSelectedCarUpdateInfo = selectedCar.GetComponent<scriptVehicleUpgradedInfo>();
+		_currentSelectedCarUpdateInfo.UpdateSetvicesUI();
 		scriptUI.Instance.GetCarDisplayName.text = _currentSelectedCar.name;
 	}
 

@@ -109,11 +109,14 @@ public class JobTests
         using (var game = new Game())
         {
             game.BuyFirstCar();
-            game.Do("tap Garage NextVehicle", "tap Buttons CarBuyButton");
+            game.Do("tap Menu ShowServicesMenu true", "tap Services ShowNitrousItemsList", "tap Buttons BuyOtherItem", "tap ServicesBack BackButton");
+            game.Do("tap Menu ShowGarageMenu true", "tap Garage NextVehicle", "tap Buttons CarBuyButton");
             Assert.True(Game.Shown("SelectButton"));
+            Assert.Equal(1f, Game.Get<Scrollbar>("NitrousBar").size);
             game.Do("tap Buttons CarSelectButton");
             Assert.True(Game.Shown("SelectedButton"));
             Assert.Equal("YC COUPE", Game.Text("CarName"));
+            Assert.Equal(0f, Game.Get<Scrollbar>("NitrousBar").size);
 
             game.QuickRaceWon();
 
