@@ -112,10 +112,7 @@ public class scriptUpgradeItemInfo : MonoBehaviour
     {
         if (!isChecked)
         {
-            if (_currentLevel == 5)
-                _currentLevel--;
-
-            if(!_isVirtualMoney[_currentLevel]._isVirtualMoney)
+            if(_currentLevel < _maxLevel && !_isVirtualMoney[_currentLevel]._isVirtualMoney)
             {
                 
                 switch (instamce)

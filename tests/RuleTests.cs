@@ -135,12 +135,13 @@ public class RuleTests
         using (var game = new Game())
         {
             game.BuyFirstCar();
-            SetCoins(1100f);
+            SetCoins(1300f);
             game.Do("tap Garage EngineUpgradeMenu true", "tap Turbo ShowEngineItem");
-            for (int i = 0; i < 6; i++) game.Do("tap Buttons UpgradeButton");
+            for (int i = 0; i < 5; i++) game.Do("tap Buttons UpgradeButton");
+            game.Do("tap Intake ShowEngineItem", "tap Turbo ShowEngineItem", "tap Buttons UpgradeButton");
 
             Assert.Equal(new[] { "upgraded", "5 / 5" }, new[] { Game.Text("UpgradeCost"), Game.Text("UpgradeLevel") });
-            Assert.Equal(100f, Game.Coins);
+            Assert.Equal(300f, Game.Coins);
             Assert.Equal(5, Game.Car("WV HATCH").GetSetEngineInfoArray[2]);
         }
     }
@@ -202,6 +203,8 @@ public class RuleTests
             Assert.Equal(3, Game.Car("BS SEDAN").GetSetDriveTrainInfoArray[3]);
             Assert.True(Game.Get<scriptVehicleInfo>("BS SEDAN").IAP_TiresCodeT.isBought);
             Assert.Contains("[0,0,0,3]", PlayerPrefs.GetString("PurchasedCarData"));
+            game.Do("tap Clutch ShowDriveTrainItem", "tap Tires ShowDriveTrainItem");
+            Assert.Equal(4, Game.Car("BS SEDAN").GetSetDriveTrainInfoArray[3]);
         }
     }
 
