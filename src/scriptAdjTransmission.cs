@@ -66,9 +66,10 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
         // ratio texts as there are ratios.
         tempGear = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios;
 
-        // put the gear ratios into their respective scroll bars and text boxes
+        // put the gear ratios into their respective scroll bars, text boxes and the gear box transmission
         for (int i = 0; i < tempGear.Length; ++i)
         {
+            instanceCar.GetComponentInChildren<GearboxTransmission>().gears[i + 2].ratio = tempGear[i];
             MonoSingleton<scriptUI>.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().interactable = true;
 
             // A scroll bar value runs from 0 to 1, so dividing by 10 maps ratios 0 to 10 onto it.

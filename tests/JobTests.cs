@@ -163,7 +163,7 @@ public class JobTests
     }
 
     [Fact]
-    public void AdjustTransmissionResetsToTheInitialRatiosAfterASliderMove()
+    public void AdjustTransmissionKeepsTheSavedRatiosAndResetsToTheInitialOnes()
     {
         using (var game = new Game())
         {
@@ -175,7 +175,11 @@ public class JobTests
             game.Do("tap AdjTransmission ResetValues", "tap Gear5Bar value 0.1", "tap AdjTransmission GearRatioUIUpdate 4", "tap AdjTransmission SaveGearRatioInJson");
             Assert.Equal("1", Game.Text("Gear5Ratio"));
             Assert.Equal("93.95", Game.Text("TopSpeed"));
-            Assert.Contains("[3.5,2.1,1.4,1.0,1.0]", PlayerPrefs.GetString("PurchasedCarData"));
+
+            game.Restart();
+            game.Do("tap Menu ShowGarageMenu true", "tap Garage DriveTrainMenu true", "tap Transmission ShowDriveTrainItem");
+            Assert.Equal("1", Game.Text("Gear5Ratio"));
+            Assert.Equal("93.95", Game.Text("TopSpeed"));
 
             game.Do("tap AdjTransmission ResetValues");
 
