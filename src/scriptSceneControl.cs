@@ -366,7 +366,7 @@ public class scriptSceneControl : MonoSingleton<scriptSceneControl> {
         if (!(PlayerPrefs.HasKey("Score" + leaderBoardCode))) {
             PlayerPrefs.SetInt("Score" + leaderBoardCode, raceTime);
             LeaderBoardsManager.Instance.PostScore(leaderBoardCode, raceTime);
-		} else if (PlayerPrefs.GetInt("Score" + leaderBoardCode) < raceTime) {
+		} else if (PlayerPrefs.GetInt("Score" + leaderBoardCode) > raceTime) {
             LeaderBoardsManager.Instance.PostScore(leaderBoardCode, raceTime);
             PlayerPrefs.SetInt("Score" + leaderBoardCode, raceTime);
         }

@@ -56,10 +56,10 @@ public sealed class Game : IDisposable
 
     public void BuyFirstCar() { Do("tap Menu ShowGarageMenu true", "tap Buttons CarBuyButton"); }
 
-    /// <summary>A quick race from the race menu, the player crossing the line first, up to the end menu.</summary>
-    public void QuickRaceWon()
+    /// <summary>A quick race from the race menu, the player crossing the line first after the seconds given, up to the end menu.</summary>
+    public void QuickRaceWon(int seconds = 5)
     {
-        Do("tap Menu ShowRaceMenu true", "tap SceneControl QuickRace", "tick 5", "cross Player FinishLine", "tick 3");
+        Do("tap Menu ShowRaceMenu true", "tap SceneControl QuickRace", "tick " + seconds, "cross Player FinishLine", "tick 3");
     }
 
     public void Dispose()

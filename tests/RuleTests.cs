@@ -130,6 +130,28 @@ public class RuleTests
     }
 
     [Fact]
+    public void OnlyARaceTimeLowerThanTheBestIsPostedAndKept()
+    {
+        using (var game = new Game())
+        {
+            game.BuyFirstCar();
+            int[] best = new int[3];
+            int[] seconds = { 6, 7, 5 };
+            for (int i = 0; i < 3; i++)
+            {
+                game.QuickRaceWon(seconds[i]);
+                game.Do("tap SceneControl EndRace");
+                best[i] = PlayerPrefs.GetInt("ScoreLEADERBOARD_WV_HATCH");
+            }
+
+            Assert.Equal(best[0], best[1]);
+            Assert.Equal(best[0] - 100, best[2]);
+            Assert.Equal(2, game.Log.Split("posted to LEADERBOARD_WV_HATCH").Length - 1);
+            Assert.Contains("score " + best[2] + " posted", game.Log);
+        }
+    }
+
+    [Fact]
     public void UpgradeAtItsTopLevelShowsUpgradedAndTakesNoMoreCoins()
     {
         using (var game = new Game())
