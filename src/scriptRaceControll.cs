@@ -117,14 +117,17 @@ public class scriptRaceControll : MonoSingleton<scriptRaceControll>
     {
         #region Win_Lost
 
-        // Only the first car to arrive settles win or loss; both arrivals raise the completed
-        // count.
+        // Only the first car to arrive settles win or loss; the player's arrival, won or lost,
+        // raises the completed count.
         if (other.tag == "Player" || other.tag == "Enemy")
         {
-            if (other.tag == "Player" && _win )
+            if (other.tag == "Player")
             {
                 scriptRaceMenu.Instance.ReturnRaceData.GetSetTotalRaceComplete++;
                 CheckForTotalRaceCompleteAchievement(scriptRaceMenu.Instance.ReturnRaceData.GetSetTotalRaceComplete);
+            }
+            if (other.tag == "Player" && _win )
+            {
                 scriptUI.Instance.GetWinCondition.text = "You Win";
                 
 
@@ -163,9 +166,7 @@ public class scriptRaceControll : MonoSingleton<scriptRaceControll>
             }
             else
             {
-                // Reached by the enemy, or by the player after losing, so a race where both cars
-                // finish is counted twice.
-                scriptRaceMenu.Instance.ReturnRaceData.GetSetTotalRaceComplete++;
+                // Reached by the enemy, or by the player after losing.
                 if (other.tag == "Enemy" && _win)
                 {
                     _win = false;

@@ -130,6 +130,25 @@ public class RuleTests
     }
 
     [Fact]
+    public void EachRaceThePlayerFinishesCountsOnceWonOrLost()
+    {
+        using (var game = new Game())
+        {
+            game.BuyFirstCar();
+            for (int i = 0; i < 10; i++)
+            {
+                string[] arrivals = i == 9 ? new[] { "Enemy", "Player" } : new[] { "Player", "Enemy" };
+                game.Do("tap Menu ShowRaceMenu true", "tap SceneControl QuickRace", "tick 5", "cross " + arrivals[0] + " FinishLine",
+                    "cross " + arrivals[1] + " FinishLine", "tick 3", "tap SceneControl EndRace");
+            }
+
+            Assert.Equal(10, scriptRaceMenu.Instance.ReturnRaceData.GetSetTotalRaceComplete);
+            Assert.Equal(2, game.Log.Split("achievement YOUR_ACHIEVEMENT_ID_TEAMMATE at").Length);
+            Assert.Contains("You Lost", Game.Text("WinCondition"));
+        }
+    }
+
+    [Fact]
     public void OnlyARaceTimeLowerThanTheBestIsPostedAndKept()
     {
         using (var game = new Game())
