@@ -371,12 +371,21 @@ public class JobTests
     }
 
     [Fact]
-    public void InRaceControlsMoveTheCameraStopTheOpponentSteerAndRev()
+    public void InRaceControlsRevShiftMoveTheCameraStopTheOpponentAndSteer()
     {
         using (var game = new Game())
         {
             game.BuyFirstCar();
-            game.Do("tap Menu ShowRaceMenu true", "tap SceneControl QuickRace", "tick 5", "tap SceneControl ChangeCameraView");
+            game.Do("tap Menu ShowRaceMenu true", "tap SceneControl QuickRace", "tick 2", "tap CarInput Paddle true", "tick 1");
+            Assert.Equal(130f, scriptSpeedoMeter.Instance.NeedleAngle);
+            Assert.Equal(1.5f, Game.Find("Player").GetComponentInChildren<GasMotor>().snd.pitch);
+            Assert.Equal(1f, Game.Get<MobileInput>("CarInput").accel);
+            Assert.Equal("paddlePressed", Game.Get<Image>("Paddle").sprite.name);
+            game.Do("tick 2", "tap CarInput GearUp", "tap CarInput Paddle false");
+            Assert.Equal(new[] { "1", "Perfect" }, new[] { Game.Text("GearNumber"), Game.Text("GoodPerfect") });
+            Assert.Equal("paddle", Game.Get<Image>("Paddle").sprite.name);
+
+            game.Do("tap SceneControl ChangeCameraView");
             Assert.Same(Game.Find("Player").GetComponent<scriptCarStartingStyle>().GetSetDriveCameraView, Game.Find("TrackCamera").transform.parent);
             game.Do("tap SceneControl ChangeCameraView");
             Assert.False(scriptSceneControl.Instance.DriveViewBool);
@@ -387,10 +396,8 @@ public class JobTests
             game.Do("tilt 0.4", "tick 0.02");
             Assert.Equal(0.4f, Game.Get<VehicleParent>("Player").steerInput);
 
-            scriptSpeedoMeter.Instance.instance = scriptSpeedoMeter.RevEngineEnum.high;
-            game.Do("tick 1");
-            Assert.Equal(130f, scriptSpeedoMeter.Instance.NeedleAngle);
-            Assert.Equal(1.5f, Game.Find("Player").GetComponentInChildren<GasMotor>().snd.pitch);
+            game.Do("cross Player FinishLine", "tick 3");
+            Assert.Equal("1", Game.Text("PerfectShifts"));
         }
     }
 

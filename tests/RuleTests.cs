@@ -149,6 +149,29 @@ public class RuleTests
     }
 
     [Fact]
+    public void GearShiftsAreRatedByTheNeedleAndStayBetweenNeutralAndTheTopGear()
+    {
+        using (var game = new Game())
+        {
+            game.BuyFirstCar();
+            game.Do("tap Menu ShowRaceMenu true", "tap SceneControl QuickRace", "tick 5", "tap CarInput GearDown");
+            Assert.Equal("0", Game.Text("GearNumber"));
+
+            game.Do("tap CarInput Paddle true", "tick 1", "tap CarInput Paddle false", "tick 0.08");
+            Assert.InRange(scriptSpeedoMeter.Instance.NeedleAngle, 100f, 120f);
+            game.Do("tap CarInput GearUp");
+            Assert.Equal("Good", Game.Text("GoodPerfect"));
+            game.Do("tap CarInput GearUp");
+            Assert.Equal("", Game.Text("GoodPerfect"));
+            Assert.Equal(new[] { 1, 0 }, new[] { scriptRaceControll.Instance.GetSetGoodShift, scriptRaceControll.Instance.GetSetPerfecShift });
+
+            for (int i = 0; i < 5; i++) game.Do("tap CarInput GearUp");
+            Assert.Equal("5", Game.Text("GearNumber"));
+            Assert.Equal(6, Game.Find("Player").GetComponentInChildren<GearboxTransmission>().currentGear);
+        }
+    }
+
+    [Fact]
     public void OnlyARaceTimeLowerThanTheBestIsPostedAndKept()
     {
         using (var game = new Game())
