@@ -92,14 +92,12 @@ public class scriptGetVehicleUpgrade : MonoBehaviour {
             //for  Big fan
             if (scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetEngineOilToggle > 10)
             {
-                // A toggle of exactly 10 matches neither the "> 10" nor the "< 10" branch and
-                // falls through to the penalty.
                 this.GetComponentInChildren<GasMotor>().power += 0.015f; // +15hp
 
             }
 
             // for small fan
-            else if (scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetEngineOilToggle > 0 && scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetEngineOilToggle < 10)
+            else if (scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetEngineOilToggle > 0 && scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetEngineOilToggle <= 10)
             {
                 this.GetComponentInChildren<GasMotor>().power += 0.01f; // +10hp
 
@@ -135,7 +133,7 @@ public class scriptGetVehicleUpgrade : MonoBehaviour {
             }
 
             // for small fan
-            else if (scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetGearOilToggle > 0 && scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetGearOilToggle < 10)
+            else if (scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetGearOilToggle > 0 && scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetGearOilToggle <= 10)
             {
                 this.GetComponentInChildren<GasMotor>().power += 0.001f; // +1.0% power
 
@@ -169,7 +167,7 @@ public class scriptGetVehicleUpgrade : MonoBehaviour {
             }
 
             // for small fan
-            else if (scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetGasValue > 0 && scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetGasValue < 10)
+            else if (scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetGasValue > 0 && scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetGasValue <= 10)
             {
                 this.GetComponentInChildren<GasMotor>().power += 0.001f; // +1.0% power
 

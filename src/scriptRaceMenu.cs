@@ -174,9 +174,8 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
         }
 
 
-        // Rank 0 is handled apart because the loop below would give the same result only if it
-        // also cleared trophy 0; this branch hides it explicitly, then DisableRaceButton locks
-        // races 2-6.
+        // Rank 0 opens the first race and hides its trophy, then DisableRaceButton locks races
+        // 2-6.
         if (_rank == 0)
         {
             MonoSingleton<scriptUI>.Instance.GetRaceButtons[_rank].interactable = true;
@@ -196,10 +195,7 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
                     MonoSingleton<scriptUI>.Instance.GetRaceButtons[i].interactable = true;
                     MonoSingleton<scriptUI>.Instance.GetRaceButtons[i].GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetRaceButtonsEnableSprite;
 
-                    if (i != _rank)
-                    {
-                        MonoSingleton<scriptUI>.Instance.GetRaceTraphyImage[i].GetComponent<Image>().enabled = true;
-                    }
+                    MonoSingleton<scriptUI>.Instance.GetRaceTraphyImage[i].GetComponent<Image>().enabled = i != _rank;
                 }
                 else
                 {

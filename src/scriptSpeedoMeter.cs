@@ -73,9 +73,8 @@ public class scriptSpeedoMeter : MonoSingleton<scriptSpeedoMeter>
 
         if (scriptCarSpeedAndGear.Instance.GetSetGearBoxTransmissionInstance.currentGear > 1 && scriptSceneControl.Instance.GetInstanceCar.GetComponent<MobileInputGet>().enabled)
         {
-            // Divides by the pitch span without subtracting minPitch, so the needle does not start
-            // from zero at minPitch.
-            float rpm = _engine.targetPitch / (_engine.maxPitch - _engine.minPitch);
+            // The needle reads zero at minPitch and full scale at maxPitch.
+            float rpm = (_engine.targetPitch - _engine.minPitch) / (_engine.maxPitch - _engine.minPitch);
             var angle = Mathf.Lerp(0, 130, rpm);
             _needleAngle = angle;
 

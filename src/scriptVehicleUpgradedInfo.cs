@@ -115,7 +115,7 @@ public class scriptVehicleUpgradedInfo : MonoBehaviour
             MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetTogglesSprite[0];
             MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.isOn = true;
         }
-        else if(sc_VehicleData.GetSetEngineOilToggle < 10 && sc_VehicleData.GetSetEngineOilToggle > 0)
+        else if(sc_VehicleData.GetSetEngineOilToggle <= 10 && sc_VehicleData.GetSetEngineOilToggle > 0)
         {
             MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetTogglesSprite[1];
             MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.isOn = true;
@@ -130,7 +130,7 @@ public class scriptVehicleUpgradedInfo : MonoBehaviour
             MonoSingleton<scriptUI>.Instance.GetGearOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetTogglesSprite[0];
             MonoSingleton<scriptUI>.Instance.GetGearOilToggle.isOn = true;
         }
-        else if (sc_VehicleData.GetSetGearOilToggle < 10 && sc_VehicleData.GetSetGearOilToggle > 0)
+        else if (sc_VehicleData.GetSetGearOilToggle <= 10 && sc_VehicleData.GetSetGearOilToggle > 0)
         {
             MonoSingleton<scriptUI>.Instance.GetGearOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetTogglesSprite[1];
             MonoSingleton<scriptUI>.Instance.GetGearOilToggle.isOn = true;
@@ -157,8 +157,12 @@ public class scriptVehicleUpgradedInfo : MonoBehaviour
                 _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetWhiteMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.White;
                 break;
-            case scriptVehicleData.CarColorEnum.Yellow:
+            case scriptVehicleData.CarColorEnum.Origional:
                 _carBody.GetComponent<MeshRenderer>().material = _carOrigMaterial;
+                sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Origional;
+                break;
+            case scriptVehicleData.CarColorEnum.Yellow:
+                _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetYellowMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Yellow;
                 break;
             case scriptVehicleData.CarColorEnum.Black:

@@ -206,6 +206,11 @@ public class JobTests
             game.Restart();
 
             Assert.Same(scriptUI.Instance.GetBlueMaterial, Game.Find("WV HATCH").transform.GetChild(0).GetComponent<MeshRenderer>().material);
+            game.Do("tap Menu ShowGarageMenu true", "tap Buttons SetCarColors 4");
+            Assert.Same(scriptUI.Instance.GetYellowMaterial, Game.Find("WV HATCH").transform.GetChild(0).GetComponent<MeshRenderer>().material);
+            game.Do("tap Buttons SetCarColors 0");
+            Assert.Equal("WV HATCH paint", Game.Find("WV HATCH").transform.GetChild(0).GetComponent<MeshRenderer>().material.name);
+            Assert.Equal(scriptVehicleData.CarColorEnum.Origional, Game.Car("WV HATCH").GetSetCarColor);
         }
     }
 
@@ -233,6 +238,13 @@ public class JobTests
             Assert.True(Game.Car("WV HATCH").GetSetSyntheticEngineOil);
             Assert.Equal(560f, Game.Coins);
             Assert.Contains("\"GetSetSyntheticEngineOil\":true", PlayerPrefs.GetString("PurchasedCarData"));
+
+            // A race uses one of each fluid: at 10 the oils show low, and synthetic ones still add power.
+            scriptJsonDataHandler.Instance.GasValue = scriptJsonDataHandler.Instance.EngineOilValue = scriptJsonDataHandler.Instance.GearOilValue = 11;
+            game.QuickRaceWon();
+            Assert.Equal(new[] { "oilLow", "oilLow" }, new[] { Game.Get<Image>("EngineOilMark").sprite.name, Game.Get<Image>("GearOilMark").sprite.name });
+            game.Do("tap SceneControl EndRace", "tap SceneControl QuickRace", "tick 0.02");
+            Assert.Equal(1f + 0.01f + 0.001f, Game.Find("Player").GetComponentInChildren<GasMotor>().power, 5);
         }
     }
 
@@ -384,6 +396,14 @@ public class JobTests
             game.Do("tick 2", "tap CarInput GearUp", "tap CarInput Paddle false");
             Assert.Equal(new[] { "1", "Perfect" }, new[] { Game.Text("GearNumber"), Game.Text("GoodPerfect") });
             Assert.Equal("paddle", Game.Get<Image>("Paddle").sprite.name);
+            GasMotor motor = Game.Find("Player").GetComponentInChildren<GasMotor>();
+            motor.minPitch = 0.5f;
+            motor.maxPitch = motor.targetPitch = 1.5f;
+            game.Do("tick 0.02");
+            Assert.Equal(130f, scriptSpeedoMeter.Instance.NeedleAngle, 3);
+            motor.targetPitch = 1f;
+            game.Do("tick 0.02");
+            Assert.Equal(65f, scriptSpeedoMeter.Instance.NeedleAngle, 3);
 
             game.Do("tap SceneControl ChangeCameraView");
             Assert.Same(Game.Find("Player").GetComponent<scriptCarStartingStyle>().GetSetDriveCameraView, Game.Find("TrackCamera").transform.parent);

@@ -109,6 +109,10 @@ public class RuleTests
             game.Do("tap Menu ShowRaceMenu true");
             game.Do("tap Races ShowRaceList true", "tap Races ShowBCupMenu", "tap Races ShowStartRace true", "tap Race1 SetEntryArawdValue", "tap SceneControl CupRace");
             Assert.Equal("RL SPORT(Clone)", Game.Find("Enemy").name);
+
+            // After the cleared C Cup, the B Cup's next race shows no trophy.
+            game.Do("tick 5", "cross Player FinishLine", "tick 2", "tap SceneControl EndRace", "tap Races ShowRaceList true", "tap Races ShowCCupMenu", "tap Races ShowBCupMenu");
+            Assert.Equal(new[] { true, false }, new[] { Game.Get<Image>("Trophy1").enabled, Game.Get<Image>("Trophy2").enabled });
         }
     }
 
