@@ -23,7 +23,7 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
     {
         // Awake runs before OnEnable on the same object, so the singleton is registered before the
         // car is spawned and before any UI callback can reach it.
-        MonoSingleton<scriptAdjTransmission>.Instance = this;
+        Instance = this;
     }
 
     /// <summary>
@@ -35,13 +35,13 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
     private void OnEnable()
     {
         // instantiate selected car
-        instanceCar =   Instantiate(Resources.Load("Vehicles/" + MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.name), new Vector3(-2000, 200, 0), Quaternion.identity) as GameObject; ;
+        instanceCar =   Instantiate(Resources.Load("Vehicles/" + scriptJsonDataHandler.Instance.GetSetSelctedCar.name), new Vector3(-2000, 200, 0), Quaternion.identity) as GameObject; ;
 
         // make the rigidbody kinematic
         instanceCar.GetComponent<Rigidbody>().isKinematic = true;
 
         // update the top # mph
-        MonoSingleton<scriptUI>.Instance.GetSpeedoText.text = instanceCar.GetComponentInChildren<GasMotor>().GetSetTopSpeed + " mph"; ;
+        scriptUI.Instance.GetSpeedoText.text = instanceCar.GetComponentInChildren<GasMotor>().GetSetTopSpeed + " mph"; ;
     }
 
     /// <summary>
@@ -64,18 +64,18 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
     {
         // The loop runs over the ratio array, so the UI needs at least as many scroll bars and
         // ratio texts as there are ratios.
-        tempGear = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios;
+        tempGear = scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios;
 
         // put the gear ratios into their respective scroll bars, text boxes and the gear box transmission
         for (int i = 0; i < tempGear.Length; ++i)
         {
             instanceCar.GetComponentInChildren<GearboxTransmission>().gears[i + 2].ratio = tempGear[i];
-            MonoSingleton<scriptUI>.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().interactable = true;
+            scriptUI.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().interactable = true;
 
             // A scroll bar value runs from 0 to 1, so dividing by 10 maps ratios 0 to 10 onto it.
             // For example, ratio 3.5 becomes 0.35. A ratio above 10 cannot be shown.
-            MonoSingleton<scriptUI>.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().value = (tempGear[i] / 10);
-            MonoSingleton<scriptUI>.Instance.GetAdjTransmissionRatioTexts[i].GetComponent<Text>().text = tempGear[i].ToString();
+            scriptUI.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().value = (tempGear[i] / 10);
+            scriptUI.Instance.GetAdjTransmissionRatioTexts[i].GetComponent<Text>().text = tempGear[i].ToString();
         }
 
         // Recompute the speed so the label matches the ratios just loaded.
@@ -95,26 +95,26 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
         // rounding as a slider edit. For example, 3.47 becomes 0.347, then 34.7, rounds to 35 and
         // gives 3.5. UI gear i drives gearbox gear i + 2; the first two gearbox entries are never
         // touched here.
-        tempGear = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetInitGearRatios;
+        tempGear = scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetInitGearRatios;
 
         // put the gear ratios back into their respective scroll bars, text boxes and the gear box transmission
         for (int i = 0; i < tempGear.Length; ++i)
         {
             // scroll bar
-            MonoSingleton<scriptUI>.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().value = (tempGear[i] / 10);
+            scriptUI.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().value = (tempGear[i] / 10);
 
             // text
-            MonoSingleton<scriptUI>.Instance.GetAdjTransmissionRatioTexts[i].GetComponent<Text>().text = tempGear[i].ToString();
+            scriptUI.Instance.GetAdjTransmissionRatioTexts[i].GetComponent<Text>().text = tempGear[i].ToString();
 
             // gear box transmission
-            instanceCar.GetComponentInChildren<GearboxTransmission>().gears[i + 2].ratio = Mathf.Round(MonoSingleton<scriptUI>.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().value * 100.0f) / 10.0f;
+            instanceCar.GetComponentInChildren<GearboxTransmission>().gears[i + 2].ratio = Mathf.Round(scriptUI.Instance.GerGearScrollBars[i].GetComponent<Scrollbar>().value * 100.0f) / 10.0f;
         }
 
         // set the current gear ratios to a copy of their initial value, so later slider moves leave the initial ratios alone
-        MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios = (float[])MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetInitGearRatios.Clone();
+        scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios = (float[])scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetInitGearRatios.Clone();
 
         // update the json values
-        MonoSingleton<scriptJsonDataHandler>.Instance.JsonUpdateCarData();
+        scriptJsonDataHandler.Instance.JsonUpdateCarData();
 
         // Runs after the reset ratios are written to the gearbox, so the speed reflects them.
         GetTopSpeed();
@@ -131,15 +131,15 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
     public void GearRatioUIUpdate(int gearNumber)
     {
         // set the text of the gear adj transmission 
-        MonoSingleton<scriptUI>.Instance.GetAdjTransmissionRatioTexts[gearNumber].GetComponent<Text>().text = (Mathf.Round(MonoSingleton<scriptUI>.Instance.GerGearScrollBars[gearNumber].GetComponent<Scrollbar>().value * 100.0f) / 10.0f).ToString();
+        scriptUI.Instance.GetAdjTransmissionRatioTexts[gearNumber].GetComponent<Text>().text = (Mathf.Round(scriptUI.Instance.GerGearScrollBars[gearNumber].GetComponent<Scrollbar>().value * 100.0f) / 10.0f).ToString();
 
         // Slider value times 100, rounded, over 10 gives one-decimal steps from 0 to 10. For
         // example, 0.347 gives 34.7, which rounds to 35 and gives 3.5. UI index plus 2 selects the
         // gearbox gear.
-        instanceCar.GetComponentInChildren<GearboxTransmission>().gears[gearNumber + 2].ratio = Mathf.Round(MonoSingleton<scriptUI>.Instance.GerGearScrollBars[gearNumber].GetComponent<Scrollbar>().value * 100.0f) / 10.0f;
+        instanceCar.GetComponentInChildren<GearboxTransmission>().gears[gearNumber + 2].ratio = Mathf.Round(scriptUI.Instance.GerGearScrollBars[gearNumber].GetComponent<Scrollbar>().value * 100.0f) / 10.0f;
         // The stored ratio takes the rounded gearbox value, so text, gearbox and saved data agree.
         // Nothing is written to json here.
-        MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios[gearNumber] = instanceCar.GetComponentInChildren<GearboxTransmission>().gears[gearNumber + 2].ratio;
+        scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios[gearNumber] = instanceCar.GetComponentInChildren<GearboxTransmission>().gears[gearNumber + 2].ratio;
 
         // Speed is recomputed on every slider move.
         GetTopSpeed();
@@ -156,7 +156,7 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
     {
         // Writing json only on close avoids a save per slider move. Edits made while the panel is
         // open live only in memory until then.
-        MonoSingleton<scriptJsonDataHandler>.Instance.JsonUpdateCarData();
+        scriptJsonDataHandler.Instance.JsonUpdateCarData();
     }
 
 
@@ -290,7 +290,7 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
         instanceCar.GetComponentInChildren<GasMotor>().GetSetTopSpeed = topMetersPerSec * 2.23694f;
 
         // update the top speed in the UI
-        MonoSingleton<scriptUI>.Instance.GetAdjTransmissionSpeedText.text = (Mathf.Round(instanceCar.GetComponentInChildren<GasMotor>().GetSetTopSpeed *100.0f) / 100.0f).ToString();
+        scriptUI.Instance.GetAdjTransmissionSpeedText.text = (Mathf.Round(instanceCar.GetComponentInChildren<GasMotor>().GetSetTopSpeed *100.0f) / 100.0f).ToString();
     }
 
 

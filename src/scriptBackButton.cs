@@ -23,7 +23,7 @@ public class scriptBackButton : MonoBehaviour {
 
     public void BackButton()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         ThingsToHide();
         ThingsToShow();
     }

@@ -29,7 +29,7 @@ public class scriptBannerRequest : MonoSingleton<scriptBannerRequest>
     void Awake()
     {
         // Registers the singleton so animation events and UI code reach this instance.
-        MonoSingleton<scriptBannerRequest>.Instance = this;
+        Instance = this;
     }
 
     void Start()
@@ -76,7 +76,7 @@ public class scriptBannerRequest : MonoSingleton<scriptBannerRequest>
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
         // lock the button the prohibit multiple clicks
-        MonoSingleton<scriptUI>.Instance.GetWatchButton.interactable = false;
+        scriptUI.Instance.GetWatchButton.interactable = false;
 
         InterstitialAd interstitial = new InterstitialAd(adUnitId);
 
@@ -120,19 +120,19 @@ public class scriptBannerRequest : MonoSingleton<scriptBannerRequest>
     /// <param name="args">Parameterless part of the EventHandler delegate</param>
     void HandleOnAdClose(object sender, EventArgs args)
     {
-        MonoSingleton<scriptUI>.Instance.GetWatchButton.interactable = true;
+        scriptUI.Instance.GetWatchButton.interactable = true;
 
         // *** UPDATE UI HERE IF VEHICLE SCREEN IS ON ***
-        if (MonoSingleton<scriptServiceMenu>.Instance.GetSelectedServiceItem != null)
+        if (scriptServiceMenu.Instance.GetSelectedServiceItem != null)
         {
             // Service UI is refreshed and json saved only when a service item is selected.
             // Otherwise only the button unlocks.
-            MonoSingleton<scriptServiceMenu>.Instance.GetSelectedServiceItem.GetComponent<scriptServicesSelectedItem>().UpdateCarOilGasInfoUI();
-            MonoSingleton<scriptServiceMenu>.Instance.GetSelectedServiceItem.GetComponent<scriptServicesSelectedItem>().UpdateGasOilSyntheticInfo();
-            MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().UpdateSetvicesUI();
+            scriptServiceMenu.Instance.GetSelectedServiceItem.GetComponent<scriptServicesSelectedItem>().UpdateCarOilGasInfoUI();
+            scriptServiceMenu.Instance.GetSelectedServiceItem.GetComponent<scriptServicesSelectedItem>().UpdateGasOilSyntheticInfo();
+            scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().UpdateSetvicesUI();
 
             // Update the json data
-            MonoSingleton<scriptJsonDataHandler>.Instance.JsonUpdateCarData();
+            scriptJsonDataHandler.Instance.JsonUpdateCarData();
         }
     }
 
@@ -149,10 +149,10 @@ public class scriptBannerRequest : MonoSingleton<scriptBannerRequest>
     {
         // This failure handler is shared by both requests, so it unlocks both buttons and the
         // background lock whichever request failed.
-        MonoSingleton<scriptUI>.Instance.GetBuyButton.interactable = true;
-        MonoSingleton<scriptUI>.Instance.GetWatchButton.interactable = true;
+        scriptUI.Instance.GetBuyButton.interactable = true;
+        scriptUI.Instance.GetWatchButton.interactable = true;
 
-        MonoSingleton<scriptUI>.Instance.GetBGLock.enabled = false;
+        scriptUI.Instance.GetBGLock.enabled = false;
     }
 
 
@@ -169,7 +169,7 @@ public class scriptBannerRequest : MonoSingleton<scriptBannerRequest>
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
         // lock the button the prohibit multiple clicks
-        MonoSingleton<scriptUI>.Instance.GetBuyButton.interactable = false;
+        scriptUI.Instance.GetBuyButton.interactable = false;
 
         // Each call creates a new interstitial with its own handlers.
         InterstitialAd interstitial = new InterstitialAd(adUnitId);
@@ -214,10 +214,10 @@ public class scriptBannerRequest : MonoSingleton<scriptBannerRequest>
     void HandleOnAdCloseCoins(object sender, EventArgs args)
     {
         // Thirty coins are granted on each close event.
-        MonoSingleton<scriptUI>.Instance.GetBuyButton.interactable = true;
+        scriptUI.Instance.GetBuyButton.interactable = true;
 
         // Give the player 30 coins for watching the ad
-        MonoSingleton<scriptCoinSystem>.Instance.IncreaseCoin(30);
+        scriptCoinSystem.Instance.IncreaseCoin(30);
     }
 
 

@@ -27,7 +27,7 @@ public class scriptCarStartingStyle : MonoBehaviour {
     {
         // With no instance car, canMove stays false, so FixedUpdate never brakes and ResetSettings
         // never runs.
-        if (MonoSingleton<scriptSceneControl>.Instance.GetInstanceCar != null)
+        if (scriptSceneControl.Instance.GetInstanceCar != null)
         {
             canMove = true;
             GetComponent<VehicleParent>().SetAccel(0.2f);
@@ -36,12 +36,12 @@ public class scriptCarStartingStyle : MonoBehaviour {
             // second.
             if (tag == "Player")
             {
-                _startingPosition = MonoSingleton<scriptTrackInfo>.Instance.GetFirstStartingPosition;
+                _startingPosition = scriptTrackInfo.Instance.GetFirstStartingPosition;
             }
 
             else
             {
-                _startingPosition = MonoSingleton<scriptTrackInfo>.Instance.GetSecondStartingPosition;
+                _startingPosition = scriptTrackInfo.Instance.GetSecondStartingPosition;
             }
         }
 
@@ -60,7 +60,7 @@ public class scriptCarStartingStyle : MonoBehaviour {
     {
         // The check runs only while canMove is true, so braking and starting the coroutine happen
         // once per approach.
-        if (canMove && Vector3.Distance(transform.position, MonoSingleton<scriptUI>.Instance.GetRaceStartLine.position) < distance)
+        if (canMove && Vector3.Distance(transform.position, scriptUI.Instance.GetRaceStartLine.position) < distance)
         {
             GetComponent<VehicleParent>().SetEbrake(1);
             // Clearing canMove here keeps later physics steps from starting ResetSettings again.
@@ -80,13 +80,13 @@ public class scriptCarStartingStyle : MonoBehaviour {
         // The one-second wait lets the braked car settle before the track camera turns on.
         yield return new WaitForSeconds(1);
 
-        MonoSingleton<scriptUI>.Instance.GetTrackCamera.GetComponent<CameraControl>().enabled = true;
+        scriptUI.Instance.GetTrackCamera.GetComponent<CameraControl>().enabled = true;
 
         // Gear and gearbox mode are set only for the player's car.
         if(tag == "Player")
         {
             GetComponentInChildren<GearboxTransmission>().currentGear = 1;
-            GetComponentInChildren<GearboxTransmission>().automatic = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetIsCarAutomatic;
+            GetComponentInChildren<GearboxTransmission>().automatic = scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetIsCarAutomatic;
             scriptSceneControl.Instance.StartCoroutine(scriptSceneControl.Instance.ShowStartSignal());
         }
     }

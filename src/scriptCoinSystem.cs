@@ -44,8 +44,8 @@ public class scriptCoinSystem : MonoSingleton<scriptCoinSystem>
     public void DecreaseCoins(float value)
     {
         _coinData.SetGetCurrentCoin -= value;
-        MonoSingleton<scriptSoundManager>.Instance.PlayCashRegisterSound();
-        MonoSingleton<scriptJsonDataHandler>.Instance.SaveCoinsData();
+        scriptSoundManager.Instance.PlayCashRegisterSound();
+        scriptJsonDataHandler.Instance.SaveCoinsData();
         UIUpdate();
     }
 
@@ -53,17 +53,17 @@ public class scriptCoinSystem : MonoSingleton<scriptCoinSystem>
     {
         _coinData.SetGetCurrentCoin += value;
         UIUpdate();
-        MonoSingleton<scriptSoundManager>.Instance.PlayCashRegisterSound();
-        MonoSingleton<scriptJsonDataHandler>.Instance.SaveCoinsData();
+        scriptSoundManager.Instance.PlayCashRegisterSound();
+        scriptJsonDataHandler.Instance.SaveCoinsData();
     }
     public void UIUpdate()
     {
-        MonoSingleton<scriptUI>.Instance.GetCoinText.text = _coinData.SetGetCurrentCoin.ToString();
+        scriptUI.Instance.GetCoinText.text = _coinData.SetGetCurrentCoin.ToString();
     }
 
     public void CoinNextPrevious(int value)
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         _serialNumber += value;
 
         // The second test adds nothing: any value below 0 is also below 6, so this just clamps
@@ -83,23 +83,23 @@ public class scriptCoinSystem : MonoSingleton<scriptCoinSystem>
 
     public void CoinIAPBuy()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         // Values outside 0 to 6 fall through every case and buy nothing.
         switch(_serialNumber)
         {
-            case 0: MonoSingleton<scriptBannerRequest>.Instance.RequestInterstitialForCoins();
+            case 0: scriptBannerRequest.Instance.RequestInterstitialForCoins();
                 break;
-            case 1: MonoSingleton<IAPManager>.Instance.PurchaseProduct("com.telnotra.streettuner.250points");
+            case 1: IAPManager.Instance.PurchaseProduct("com.telnotra.streettuner.250points");
                 break;
-            case 2: MonoSingleton<IAPManager>.Instance.PurchaseProduct("com.telnotra.streettuner.520points");
+            case 2: IAPManager.Instance.PurchaseProduct("com.telnotra.streettuner.520points");
                 break;
-            case 3: MonoSingleton<IAPManager>.Instance.PurchaseProduct("com.telnotra.streettuner.775points");
+            case 3: IAPManager.Instance.PurchaseProduct("com.telnotra.streettuner.775points");
                 break;
-            case 4: MonoSingleton<IAPManager>.Instance.PurchaseProduct("com.telnotra.streettuner.1400points");
+            case 4: IAPManager.Instance.PurchaseProduct("com.telnotra.streettuner.1400points");
                 break;
-            case 5: MonoSingleton<IAPManager>.Instance.PurchaseProduct("com.telnotra.streettuner.3000points");
+            case 5: IAPManager.Instance.PurchaseProduct("com.telnotra.streettuner.3000points");
                 break;
-            case 6: MonoSingleton<IAPManager>.Instance.PurchaseProduct("com.telnotra.streettuner.6500points");
+            case 6: IAPManager.Instance.PurchaseProduct("com.telnotra.streettuner.6500points");
                 break;
         }
     }
@@ -110,13 +110,13 @@ public class scriptCoinSystem : MonoSingleton<scriptCoinSystem>
         // read.
         if(_serialNumber > 0)
         {
-            MonoSingleton<scriptUI>.Instance.GetIAPCoinCostText.text = "Cost: " + _coinsIAPCost[_serialNumber] + " $";
-            MonoSingleton<scriptUI>.Instance.GetIAPCoinText.text = _coinsIncome[_serialNumber] + " Coins";
+            scriptUI.Instance.GetIAPCoinCostText.text = "Cost: " + _coinsIAPCost[_serialNumber] + " $";
+            scriptUI.Instance.GetIAPCoinText.text = _coinsIncome[_serialNumber] + " Coins";
         }
         else
         {
-            MonoSingleton<scriptUI>.Instance.GetIAPCoinCostText.text = "Cost: Free";
-            MonoSingleton<scriptUI>.Instance.GetIAPCoinText.text = "30 Coins";
+            scriptUI.Instance.GetIAPCoinCostText.text = "Cost: Free";
+            scriptUI.Instance.GetIAPCoinText.text = "30 Coins";
         }
     }
 

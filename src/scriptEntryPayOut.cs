@@ -23,11 +23,11 @@ public class scriptEntryPayOut : MonoSingleton<scriptEntryPayOut>
 
     public void SetEntryArawdValue()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         // Relies on child Text order: the first child shows entry, the second payout.
-        Text[] raceTexts = MonoSingleton<scriptRaceMenu>.Instance.GetCupRaceMenuGameObj.GetComponentsInChildren<Text>();
-        int[] raceEntry = MonoSingleton<scriptRaceMenu>.Instance.GetRaceEntry;
-        int[] racePayOut = MonoSingleton<scriptRaceMenu>.Instance.GetRacePayOut;
+        Text[] raceTexts = scriptRaceMenu.Instance.GetCupRaceMenuGameObj.GetComponentsInChildren<Text>();
+        int[] raceEntry = scriptRaceMenu.Instance.GetRaceEntry;
+        int[] racePayOut = scriptRaceMenu.Instance.GetRacePayOut;
 
         // Races 0 and 1 share the first entry fee; every later race uses the second.
         if (_serialNumber < 2)
@@ -68,6 +68,6 @@ public class scriptEntryPayOut : MonoSingleton<scriptEntryPayOut>
     public void RaceButton()
     {
         // Charges whatever entry was last set, regardless of balance.
-        MonoSingleton<scriptCoinSystem>.Instance.DecreaseCoins(_entry);
+        scriptCoinSystem.Instance.DecreaseCoins(_entry);
     }
 }

@@ -34,7 +34,7 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
     {
         // Registers this instance before Start so other scripts can reach it; a fresh RaceData
         // replaces any serialized one.
-        MonoSingleton<scriptRaceMenu>.Instance = this;
+        Instance = this;
         _rd = new RaceData();
     }
     // Use this for initialization
@@ -51,7 +51,7 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
     public void ShowCCupMenu()
     {
 
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         _raceListGameObj.GetComponentInChildren<Text>().text = "C Cup";
         RaceTypeEnableMethod("C Cup");
         // Entry fees and payouts are set after RaceTypeEnableMethod, so anything that reads
@@ -72,7 +72,7 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
     /// </summary>
     public void ShowBCupMenu()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         _raceListGameObj.GetComponentInChildren<Text>().text = "B Cup";
         RaceTypeEnableMethod("B Cup");
         _cup_entry_list[0] = 50;
@@ -90,7 +90,7 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
     /// </summary>
     public void ShowACupMenu()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         _raceListGameObj.GetComponentInChildren<Text>().text = "A Cup";
         RaceTypeEnableMethod("A Cup");
         _cup_entry_list[0] = 75;
@@ -110,7 +110,7 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
     /// </summary>
     public void ShowProCupMenu()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         // Here the button state is set before the title text, the reverse of the other cups; both
         // touch separate UI, so the order has no effect.
         RaceTypeEnableMethod("Pro Cup");
@@ -178,9 +178,9 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
         // 2-6.
         if (_rank == 0)
         {
-            MonoSingleton<scriptUI>.Instance.GetRaceButtons[_rank].interactable = true;
-            MonoSingleton<scriptUI>.Instance.GetRaceButtons[_rank].GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetRaceButtonsEnableSprite;
-            MonoSingleton<scriptUI>.Instance.GetRaceTraphyImage[_rank].GetComponent<Image>().enabled = false;
+            scriptUI.Instance.GetRaceButtons[_rank].interactable = true;
+            scriptUI.Instance.GetRaceButtons[_rank].GetComponent<Image>().sprite = scriptUI.Instance.GetRaceButtonsEnableSprite;
+            scriptUI.Instance.GetRaceTraphyImage[_rank].GetComponent<Image>().enabled = false;
             DisableRaceButton(other);
         }
         else // if not well enable the race buttons 
@@ -192,16 +192,16 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
             {
                 if (i <= _rank)
                 {
-                    MonoSingleton<scriptUI>.Instance.GetRaceButtons[i].interactable = true;
-                    MonoSingleton<scriptUI>.Instance.GetRaceButtons[i].GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetRaceButtonsEnableSprite;
+                    scriptUI.Instance.GetRaceButtons[i].interactable = true;
+                    scriptUI.Instance.GetRaceButtons[i].GetComponent<Image>().sprite = scriptUI.Instance.GetRaceButtonsEnableSprite;
 
-                    MonoSingleton<scriptUI>.Instance.GetRaceTraphyImage[i].GetComponent<Image>().enabled = i != _rank;
+                    scriptUI.Instance.GetRaceTraphyImage[i].GetComponent<Image>().enabled = i != _rank;
                 }
                 else
                 {
-                    MonoSingleton<scriptUI>.Instance.GetRaceButtons[i].interactable = false;
-                    MonoSingleton<scriptUI>.Instance.GetRaceButtons[i].GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetRaceButtonsDisableSprite;
-                    MonoSingleton<scriptUI>.Instance.GetRaceTraphyImage[i].GetComponent<Image>().enabled = false;
+                    scriptUI.Instance.GetRaceButtons[i].interactable = false;
+                    scriptUI.Instance.GetRaceButtons[i].GetComponent<Image>().sprite = scriptUI.Instance.GetRaceButtonsDisableSprite;
+                    scriptUI.Instance.GetRaceTraphyImage[i].GetComponent<Image>().enabled = false;
                 }
             }
 
@@ -221,26 +221,26 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
         switch (scriptEntryPayOut.GetSetCupName)
         {
             case "C Cup":
-                MonoSingleton<scriptUI>.Instance.GetB_CupRaceButton.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetMenuButtonsEnableSprite;
-                MonoSingleton<scriptUI>.Instance.GetB_CupRaceButton.interactable = true;
+                scriptUI.Instance.GetB_CupRaceButton.GetComponent<Image>().sprite = scriptUI.Instance.GetMenuButtonsEnableSprite;
+                scriptUI.Instance.GetB_CupRaceButton.interactable = true;
                 Debug.Log("YOUR_LOGGED_ACHIEVEMENT_ID_1");
-                MonoSingleton<LeaderBoardsManager>.Instance.UnlockAchievement("YOUR_ACHIEVEMENT_ID_1");
+                LeaderBoardsManager.Instance.UnlockAchievement("YOUR_ACHIEVEMENT_ID_1");
                 break;
             case "B Cup":
-                MonoSingleton<scriptUI>.Instance.GetA_CupRaceButton.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetMenuButtonsEnableSprite;
-                MonoSingleton<scriptUI>.Instance.GetA_CupRaceButton.interactable = true;
+                scriptUI.Instance.GetA_CupRaceButton.GetComponent<Image>().sprite = scriptUI.Instance.GetMenuButtonsEnableSprite;
+                scriptUI.Instance.GetA_CupRaceButton.interactable = true;
                 Debug.Log("YOUR_LOGGED_ACHIEVEMENT_ID_2");
-                MonoSingleton<LeaderBoardsManager>.Instance.UnlockAchievement("YOUR_ACHIEVEMENT_ID_2");
+                LeaderBoardsManager.Instance.UnlockAchievement("YOUR_ACHIEVEMENT_ID_2");
                 break;
             case "A Cup":
-                MonoSingleton<scriptUI>.Instance.GetPro_CupRaceButton.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetMenuButtonsEnableSprite;
-                MonoSingleton<scriptUI>.Instance.GetPro_CupRaceButton.interactable = true;
+                scriptUI.Instance.GetPro_CupRaceButton.GetComponent<Image>().sprite = scriptUI.Instance.GetMenuButtonsEnableSprite;
+                scriptUI.Instance.GetPro_CupRaceButton.interactable = true;
                 Debug.Log("YOUR_LOGGED_ACHIEVEMENT_ID_3");
-                MonoSingleton<LeaderBoardsManager>.Instance.UnlockAchievement("YOUR_ACHIEVEMENT_ID_3");
+                LeaderBoardsManager.Instance.UnlockAchievement("YOUR_ACHIEVEMENT_ID_3");
                 break;
             case "Pro Cup":
                 Debug.Log("YOUR_LOGGED_ACHIEVEMENT_ID_4");
-                MonoSingleton<LeaderBoardsManager>.Instance.UnlockAchievement("YOUR_ACHIEVEMENT_ID_4");
+                LeaderBoardsManager.Instance.UnlockAchievement("YOUR_ACHIEVEMENT_ID_4");
                 break;
             default:
                 break;
@@ -257,9 +257,9 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
         // Starts at 1 so the first race, enabled by the caller, is left playable.
         for (int i = 1; i < 6; i++) // 6 race
         {
-                MonoSingleton<scriptUI>.Instance.GetRaceButtons[i].interactable = false;
-                MonoSingleton<scriptUI>.Instance.GetRaceButtons[i].GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetRaceButtonsDisableSprite;
-                MonoSingleton<scriptUI>.Instance.GetRaceTraphyImage[i].GetComponent<Image>().enabled = false;
+                scriptUI.Instance.GetRaceButtons[i].interactable = false;
+                scriptUI.Instance.GetRaceButtons[i].GetComponent<Image>().sprite = scriptUI.Instance.GetRaceButtonsDisableSprite;
+                scriptUI.Instance.GetRaceTraphyImage[i].GetComponent<Image>().enabled = false;
         }
     }
 

@@ -27,16 +27,16 @@ public class scriptServicesSelectedItem : MonoBehaviour {
 	public void DisplayInfo(){
 		// The cost box is rebuilt from scratch on every call, so the " / Video" suffix below never
 		// piles up across selections.
-		MonoSingleton<scriptServiceMenu>.Instance.GetCostBox.text = ("Cost: "+_ServiceItemPrices).ToString();
+		scriptServiceMenu.Instance.GetCostBox.text = ("Cost: "+_ServiceItemPrices).ToString();
 
 		// The watch button is set both ways here, so selecting a non-video item turns off a watch
 		// button left on by a previous video item.
 		if(_isVideoAdd){
-			MonoSingleton<scriptServiceMenu>.Instance.GetCostBox.text +=" / Video";
+			scriptServiceMenu.Instance.GetCostBox.text +=" / Video";
 		
-			MonoSingleton<scriptUI>.Instance.GetWatchButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
+			scriptUI.Instance.GetWatchButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
 		}else{
-			MonoSingleton<scriptUI>.Instance.GetWatchButton.GetComponent<UnityEngine.UI.Button>().interactable = false;
+			scriptUI.Instance.GetWatchButton.GetComponent<UnityEngine.UI.Button>().interactable = false;
 		}
 	}
 
@@ -44,11 +44,11 @@ public class scriptServicesSelectedItem : MonoBehaviour {
 	public void PurchasedItem(){
 		// Equal coins are enough: with 100 coins and a price of 100 the purchase goes through and
 		// leaves 0.
-		if(MonoSingleton<scriptCoinSystem>.Instance.GetSetCoinDataReference.SetGetCurrentCoin >= _ServiceItemPrices){
+		if(scriptCoinSystem.Instance.GetSetCoinDataReference.SetGetCurrentCoin >= _ServiceItemPrices){
 
 			// Coins are taken before any car value changes; nothing below undoes this deduction if
 			// a later step throws.
-			MonoSingleton<scriptCoinSystem>.Instance.DecreaseCoins(_ServiceItemPrices);
+			scriptCoinSystem.Instance.DecreaseCoins(_ServiceItemPrices);
 
 			// The synthetic flag is written before the lifespan and UI refresh, so the car's
 			// services UI refreshed afterwards sees both changes.
@@ -56,12 +56,12 @@ public class scriptServicesSelectedItem : MonoBehaviour {
 
 			UpdateCarOilGasInfoUI();
 
-			MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().UpdateSetvicesUI();
+			scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().UpdateSetvicesUI();
 
 		}else{
 			// Coins and car data stay untouched when the player cannot afford the item; only the
 			// low-coins panel opens.
-			MonoSingleton<scriptUI>.Instance.GetCoinNotificationPanel.gameObject.SetActive(true);
+			scriptUI.Instance.GetCoinNotificationPanel.gameObject.SetActive(true);
 		}
 	}
 
@@ -74,24 +74,24 @@ public class scriptServicesSelectedItem : MonoBehaviour {
 		// regular item clears it back to false.
 		case EnumForSelectedServices.Gas:
 			if(_isVideoAdd){
-				MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticGas=true;
+				scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticGas=true;
 			}else{
-				MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticGas=false;
+				scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticGas=false;
 			}
 			break;
 		// Nitrous has no case here, so buying nitrous leaves every synthetic flag as it was.
 		case EnumForSelectedServices.EngineOil:
 			if(_isVideoAdd){
-				MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticEngineOil=true;
+				scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticEngineOil=true;
 			}else{
-				MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticEngineOil=false;
+				scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticEngineOil=false;
 			}	
 			break;
 		case EnumForSelectedServices.GearOil:
 			if(_isVideoAdd){
-				MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticGearOil=true;
+				scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticGearOil=true;
 			}else{
-				MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticGearOil=false;
+				scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSyntheticGearOil=false;
 			}	
 			break;
 		}
@@ -105,24 +105,24 @@ public class scriptServicesSelectedItem : MonoBehaviour {
 		// Bars and toggles are shown full, while the car gets the raw lifespan value; the two are
 		// not scaled against each other here.
 		case EnumForSelectedServices.Gas:
-			MonoSingleton<scriptUI>.Instance.GetGasScrollBar.size = 1;
-			MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetGasValue=_lifeSpan;
+			scriptUI.Instance.GetGasScrollBar.size = 1;
+			scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetGasValue=_lifeSpan;
 			break;
 		case EnumForSelectedServices.Nitrous:
-			MonoSingleton<scriptUI>.Instance.GetNitousScrollBar.size = 1;
-			MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetNitrousValue=_lifeSpan;
+			scriptUI.Instance.GetNitousScrollBar.size = 1;
+			scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetNitrousValue=_lifeSpan;
 
 			break;
 		// The oil entries store an int lifespan into properties named as toggles, while the
 		// on-screen toggle is simply switched on.
 		case EnumForSelectedServices.EngineOil:
-			MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.isOn = true;
-			MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetEngineOilToggle = _lifeSpan;
+			scriptUI.Instance.GetEngineOilToggle.isOn = true;
+			scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetEngineOilToggle = _lifeSpan;
 
 			break;
 		case EnumForSelectedServices.GearOil:
-			MonoSingleton<scriptUI>.Instance.GetGearOilToggle.isOn = true;
-			MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetGearOilToggle = _lifeSpan;
+			scriptUI.Instance.GetGearOilToggle.isOn = true;
+			scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetGearOilToggle = _lifeSpan;
 
 			break;
 		}

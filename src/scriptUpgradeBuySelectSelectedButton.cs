@@ -25,31 +25,31 @@ public class scriptUpgradeBuySelectSelectedButton : MonoSingleton<scriptUpgradeB
 	public void UpgradeButton(){
 		// Assumes the current garage item carries scriptUpgradeItemInfo; the level is raised
 		// before the car data is saved, so the save includes it.
-		MonoSingleton<scriptUI>.Instance.GetCurrentlySelectedGarageItem.GetComponent<scriptUpgradeItemInfo>().IncreaseLevel();
-		MonoSingleton<scriptJsonDataHandler>.Instance.JsonUpdateCarData();
+		scriptUI.Instance.GetCurrentlySelectedGarageItem.GetComponent<scriptUpgradeItemInfo>().IncreaseLevel();
+		scriptJsonDataHandler.Instance.JsonUpdateCarData();
 	}
 
 
 	//this button is called by the selected buy button
 	public void BuyOtherItem(){
 
-		MonoSingleton<scriptSoundManager>.Instance.TapButton();
+		scriptSoundManager.Instance.TapButton();
 		// Saves even when the purchase was refused for lack of coins, which rewrites unchanged
 		// data.
-		MonoSingleton<scriptServiceMenu>.Instance.GetSelectedServiceItem.GetComponent<scriptServicesSelectedItem>().PurchasedItem();
-		MonoSingleton<scriptJsonDataHandler>.Instance.JsonUpdateCarData();
+		scriptServiceMenu.Instance.GetSelectedServiceItem.GetComponent<scriptServicesSelectedItem>().PurchasedItem();
+		scriptJsonDataHandler.Instance.JsonUpdateCarData();
 	}
 
 
 	//onclick event for the buy car color button; each button passes its colour as a scriptVehicleData.CarColorEnum value
 	public void SetCarColors(int color){
 		_selectCar.GetComponent<scriptVehicleUpgradedInfo>().SetCarColour((scriptVehicleData.CarColorEnum)color);
-		MonoSingleton<scriptJsonDataHandler>.Instance.UpdateCarColour(_selectCar);
+		scriptJsonDataHandler.Instance.UpdateCarColour(_selectCar);
 	}
 
 	//sets the car buy button
 	public void CarBuyButton(){
-		MonoSingleton<scriptSoundManager>.Instance.TapButton();
+		scriptSoundManager.Instance.TapButton();
 
 		_selectCar.GetComponent<scriptVehicleInfo>().CarPurchased();
 	}
@@ -57,7 +57,7 @@ public class scriptUpgradeBuySelectSelectedButton : MonoSingleton<scriptUpgradeB
 
 	//sets the car select button
 	public void CarSelectButton(){
-		MonoSingleton<scriptSoundManager>.Instance.TapButton();
+		scriptSoundManager.Instance.TapButton();
 
 		_selectCar.GetComponent<scriptVehicleInfo>().CarSelectedForRace();
 	}

@@ -35,11 +35,11 @@ public class scriptUpgradeItemInfo : MonoBehaviour
     {
 
         if(value == 2)
-            if (MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetDriveTrainInfoArray[2] > 0)
+            if (scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetDriveTrainInfoArray[2] > 0)
             {
-                MonoSingleton<scriptUI>.Instance.GetUpgradeListPanel.gameObject.SetActive(false);
-                MonoSingleton<scriptUI>.Instance.GetAdjTransmissionPanel.gameObject.SetActive(true);
-                MonoSingleton<scriptAdjTransmission>.Instance.SetGearRatioPanel();
+                scriptUI.Instance.GetUpgradeListPanel.gameObject.SetActive(false);
+                scriptUI.Instance.GetAdjTransmissionPanel.gameObject.SetActive(true);
+                scriptAdjTransmission.Instance.SetGearRatioPanel();
             }
     }
 
@@ -48,17 +48,17 @@ public class scriptUpgradeItemInfo : MonoBehaviour
         switch (instamce)
         {
             case UpgradeType.Engine:
-                GetSetCurrentSelectItem = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetEngineInfoArray[_serialNumber];
+                GetSetCurrentSelectItem = scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetEngineInfoArray[_serialNumber];
                 break;
             case UpgradeType.DriveTrain:
-                GetSetCurrentSelectItem = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetDriveTrainInfoArray[_serialNumber];
+                GetSetCurrentSelectItem = scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetDriveTrainInfoArray[_serialNumber];
                 ShowAdjTransmission(_serialNumber);
                 break;
             case UpgradeType.BoltsOn:
-                GetSetCurrentSelectItem = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetBoltsOnsInfoArray[_serialNumber];
+                GetSetCurrentSelectItem = scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetBoltsOnsInfoArray[_serialNumber];
                 break;
             case UpgradeType.Nitrous:
-                GetSetCurrentSelectItem = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetNitrousLevel;
+                GetSetCurrentSelectItem = scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetNitrousLevel;
                 break;
             default:
                 break;
@@ -67,40 +67,40 @@ public class scriptUpgradeItemInfo : MonoBehaviour
 
     public void ShowEngineItem()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         ShowSavedData();
-        MonoSingleton<scriptGarageUpgradeItem>.Instance.ShowEngine(_serialNumber);
+        scriptGarageUpgradeItem.Instance.ShowEngine(_serialNumber);
     }
 
     public void ShowDriveTrainItem()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         ShowSavedData();
-        MonoSingleton<scriptGarageUpgradeItem>.Instance.ShowDriveTrain(_serialNumber);
+        scriptGarageUpgradeItem.Instance.ShowDriveTrain(_serialNumber);
         if(_serialNumber != 2)
-            MonoSingleton<scriptUI>.Instance.GetAdjTransmissionPanel.gameObject.SetActive(false);
+            scriptUI.Instance.GetAdjTransmissionPanel.gameObject.SetActive(false);
     }
 
     public void ShowBoltsOnsItem()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
+        scriptSoundManager.Instance.TapButton();
         ShowSavedData();
-        MonoSingleton<scriptGarageUpgradeItem>.Instance.ShowBoltsOns(_serialNumber);
+        scriptGarageUpgradeItem.Instance.ShowBoltsOns(_serialNumber);
     }
 
     public void ShowNitrous()
     {
-        MonoSingleton<scriptSoundManager>.Instance.TapButton();
-        if (MonoSingleton<scriptNotification>.Instance.IsCarSelectedNotice())
+        scriptSoundManager.Instance.TapButton();
+        if (scriptNotification.Instance.IsCarSelectedNotice())
             return;
         ShowSavedData();
-        MonoSingleton<scriptGarageMenu>.Instance.VehicleSelectionPanel(false);
-        MonoSingleton<scriptGarageUpgradeItem>.Instance.Nitrous();
+        scriptGarageMenu.Instance.VehicleSelectionPanel(false);
+        scriptGarageUpgradeItem.Instance.Nitrous();
     }
 
     void OnEnable()
     {
-        MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().LoadPlayerPrefs();
+        scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().LoadPlayerPrefs();
     }
 
     void OnDisable()
@@ -122,14 +122,14 @@ public class scriptUpgradeItemInfo : MonoBehaviour
                     case UpgradeType.DriveTrain:
                         if(_serialNumber == 2)
                         {
-                            if(MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TransmissionCodeT.isBought)
+                            if(scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TransmissionCodeT.isBought)
                             {
                                 PurchaseWithIAP();
                             }
                         }
                         else if (_serialNumber == 3)
                         {
-                            if (MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TiresCodeT.isBought)
+                            if (scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TiresCodeT.isBought)
                             {
                                 PurchaseWithIAP();
                             }
@@ -138,7 +138,7 @@ public class scriptUpgradeItemInfo : MonoBehaviour
                     case UpgradeType.BoltsOn:
                         break;
                     case UpgradeType.Nitrous:
-                        if (MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_NitrousCodeT.isBought)
+                        if (scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_NitrousCodeT.isBought)
                         {
                             PurchaseWithIAP();
                         }
@@ -160,23 +160,23 @@ public class scriptUpgradeItemInfo : MonoBehaviour
         {
             if (_isVirtualMoney[_currentLevel]._isVirtualMoney)
             {
-                if (MonoSingleton<scriptCoinSystem>.Instance.GetSetCoinDataReference.SetGetCurrentCoin >= _costs[_currentLevel])
+                if (scriptCoinSystem.Instance.GetSetCoinDataReference.SetGetCurrentCoin >= _costs[_currentLevel])
                 {
-                    MonoSingleton<scriptSoundManager>.Instance.UpgradeInstallSounds();
+                    scriptSoundManager.Instance.UpgradeInstallSounds();
 
-                    MonoSingleton<scriptCoinSystem>.Instance.DecreaseCoins(_costs[_currentLevel]);
+                    scriptCoinSystem.Instance.DecreaseCoins(_costs[_currentLevel]);
                     GetSetCurrentSelectItem++;
                     SaveCarData();
                 }
                 else
                 {
-                    MonoSingleton<scriptUI>.Instance.GetCoinNotificationPanel.gameObject.SetActive(true);
+                    scriptUI.Instance.GetCoinNotificationPanel.gameObject.SetActive(true);
                 }
             }
             else
             {
                 Debug.Log("this prodect is inapp purchase");
-                MonoSingleton<IAPManager>.Instance.UpgradeItem = this;
+                IAPManager.Instance.UpgradeItem = this;
 
                 switch (instamce)
                 {
@@ -185,26 +185,26 @@ public class scriptUpgradeItemInfo : MonoBehaviour
                     case UpgradeType.DriveTrain:
                         if (_serialNumber == 2)
                         {
-                            MonoSingleton<IAPManager>.Instance.PurchaseProduct(MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TransmissionCodeT.IAP_Code);
-                            MonoSingleton<IAPManager>.Instance.UpgradeItemIAPCODE = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TransmissionCodeT.IAP_Code;
+                            IAPManager.Instance.PurchaseProduct(scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TransmissionCodeT.IAP_Code);
+                            IAPManager.Instance.UpgradeItemIAPCODE = scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TransmissionCodeT.IAP_Code;
                         }
                         else if(_serialNumber == 3)
                         {
-                            MonoSingleton<IAPManager>.Instance.PurchaseProduct(MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TiresCodeT.IAP_Code);
-                            MonoSingleton<IAPManager>.Instance.UpgradeItemIAPCODE = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TiresCodeT.IAP_Code;
+                            IAPManager.Instance.PurchaseProduct(scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TiresCodeT.IAP_Code);
+                            IAPManager.Instance.UpgradeItemIAPCODE = scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_TiresCodeT.IAP_Code;
                         }
                         break;
                     case UpgradeType.BoltsOn:
                         break;
                     case UpgradeType.Nitrous:
-                        if (MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>())
+                        if (scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>())
                            Debug.Log("Available");
                         else
                             Debug.Log("Empty");
-                        var vehicleCode = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_NitrousCodeT.IAP_Code;
+                        var vehicleCode = scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_NitrousCodeT.IAP_Code;
                         Debug.Log("Nitrous Code: " + vehicleCode);
-                        MonoSingleton<IAPManager>.Instance.PurchaseProduct(vehicleCode);
-                        MonoSingleton<IAPManager>.Instance.UpgradeItemIAPCODE = MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_NitrousCodeT.IAP_Code;
+                        IAPManager.Instance.PurchaseProduct(vehicleCode);
+                        IAPManager.Instance.UpgradeItemIAPCODE = scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleInfo>().IAP_NitrousCodeT.IAP_Code;
                         break;
                     default:
                         break;
@@ -217,8 +217,8 @@ public class scriptUpgradeItemInfo : MonoBehaviour
 
     public void PurchaseWithIAP()
     {
-        MonoSingleton<scriptSoundManager>.Instance.UpgradeInstallSounds();
-        MonoSingleton<scriptCoinSystem>.Instance.DecreaseCoins(_costs[_currentLevel]);
+        scriptSoundManager.Instance.UpgradeInstallSounds();
+        scriptCoinSystem.Instance.DecreaseCoins(_costs[_currentLevel]);
         GetSetCurrentSelectItem++;
         SaveCarData();
     }
@@ -238,12 +238,12 @@ public class scriptUpgradeItemInfo : MonoBehaviour
     {
         if (_currentLevel < _maxLevel)
         {
-            MonoSingleton<scriptGarageUpgradeItem>.Instance.ShowListPanel(_upgradeName, _costs[_currentLevel],
+            scriptGarageUpgradeItem.Instance.ShowListPanel(_upgradeName, _costs[_currentLevel],
                 _isVirtualMoney[_currentLevel]._isVirtualMoney, _currentLevel, _maxLevel);
         }
         else
         {
-            MonoSingleton<scriptGarageUpgradeItem>.Instance.ShowListPanel(_upgradeName, _costs[_currentLevel - 1],
+            scriptGarageUpgradeItem.Instance.ShowListPanel(_upgradeName, _costs[_currentLevel - 1],
                 _isVirtualMoney[_currentLevel - 1]._isVirtualMoney, _currentLevel, _maxLevel);
         }
     }
@@ -253,17 +253,17 @@ public class scriptUpgradeItemInfo : MonoBehaviour
         switch (instamce)
         {
             case UpgradeType.Engine:
-                MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetEngineInfoArray[_serialNumber] = _currentLevel;
+                scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetEngineInfoArray[_serialNumber] = _currentLevel;
                 break;
             case UpgradeType.DriveTrain:
-                MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetDriveTrainInfoArray[_serialNumber] = _currentLevel;
+                scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetDriveTrainInfoArray[_serialNumber] = _currentLevel;
                 ShowAdjTransmission(_serialNumber);
                 break;
             case UpgradeType.BoltsOn:
-                MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetBoltsOnsInfoArray[_serialNumber] = _currentLevel;
+                scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetBoltsOnsInfoArray[_serialNumber] = _currentLevel;
                 break;
             case UpgradeType.Nitrous:
-                MonoSingleton<scriptJsonDataHandler>.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetNitrousLevel = _currentLevel;
+                scriptJsonDataHandler.Instance.GetSetSelctedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetNitrousLevel = _currentLevel;
                 break;
             default:
                 break;

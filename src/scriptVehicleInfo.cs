@@ -108,31 +108,31 @@ public class scriptVehicleInfo : MonoBehaviour
         }
         hp.text = "HP: " + _hp;
         carName.text = name;
-        MonoSingleton<scriptUpgradeBuySelectSelectedButton>.Instance.SetCurrentSelectedCar = transform;
+        scriptUpgradeBuySelectSelectedButton.Instance.SetCurrentSelectedCar = transform;
 
-        MonoSingleton<scriptUpgradeBuySelectSelectedButton>.Instance.BuySelectSelectedButtonShow();
+        scriptUpgradeBuySelectSelectedButton.Instance.BuySelectSelectedButtonShow();
     }
     
     public void CarPurchased()
     {
         if (_virtualMoney)
         {
-            if (MonoSingleton<scriptCoinSystem>.Instance.GetSetCoinDataReference.SetGetCurrentCoin >= _cost)
+            if (scriptCoinSystem.Instance.GetSetCoinDataReference.SetGetCurrentCoin >= _cost)
             {
-                MonoSingleton<scriptCoinSystem>.Instance.DecreaseCoins(_cost);
-                MonoSingleton<scriptJsonDataHandler>.Instance.SavePurchasedCarData(transform);
-                MonoSingleton<scriptUpgradeBuySelectSelectedButton>.Instance.BuySelectSelectedButtonShow();
+                scriptCoinSystem.Instance.DecreaseCoins(_cost);
+                scriptJsonDataHandler.Instance.SavePurchasedCarData(transform);
+                scriptUpgradeBuySelectSelectedButton.Instance.BuySelectSelectedButtonShow();
             }
             else
             {
-                MonoSingleton<scriptUI>.Instance.GetCoinNotificationPanel.gameObject.SetActive(true);
+                scriptUI.Instance.GetCoinNotificationPanel.gameObject.SetActive(true);
             }
         }
         else
         {
             Debug.Log("This item is in-app purchase");
-            MonoSingleton<IAPManager>.Instance.IAP_Vehicle = transform;
-            MonoSingleton<IAPManager>.Instance.PurchaseProduct(IAP_Code);
+            IAPManager.Instance.IAP_Vehicle = transform;
+            IAPManager.Instance.PurchaseProduct(IAP_Code);
             Debug.Log("Nitrous Code: " + IAP_NitrousCodeT.IAP_Code);
             Debug.Log("Tires Code: " + IAP_TiresCodeT.IAP_Code);
             Debug.Log("Transmission Code: " + IAP_TransmissionCodeT.IAP_Code);
@@ -140,25 +140,25 @@ public class scriptVehicleInfo : MonoBehaviour
 
         if (GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetBuyBool)
         {
-            MonoSingleton<scriptUI>.Instance.GetVehicleColourPanel.gameObject.SetActive(true);
+            scriptUI.Instance.GetVehicleColourPanel.gameObject.SetActive(true);
         }
         else
         {
-            MonoSingleton<scriptUI>.Instance.GetVehicleColourPanel.gameObject.SetActive(false);
+            scriptUI.Instance.GetVehicleColourPanel.gameObject.SetActive(false);
         }
     }
 
     public void PurchasedWithIAP()
     {
         _buy = true;
-        MonoSingleton<scriptJsonDataHandler>.Instance.SavePurchasedCarData(transform);
+        scriptJsonDataHandler.Instance.SavePurchasedCarData(transform);
     }
 
     public void CarSelectedForRace()
     {
-        MonoSingleton<scriptJsonDataHandler>.Instance.SwitchSelectedCar(transform);
-        MonoSingleton<scriptUI>.Instance.GetCarDisplayName.text = name;
-        MonoSingleton<scriptUpgradeBuySelectSelectedButton>.Instance.BuySelectSelectedButtonShow();
+        scriptJsonDataHandler.Instance.SwitchSelectedCar(transform);
+        scriptUI.Instance.GetCarDisplayName.text = name;
+        scriptUpgradeBuySelectSelectedButton.Instance.BuySelectSelectedButtonShow();
     }
 }
 

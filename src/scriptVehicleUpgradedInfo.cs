@@ -107,37 +107,37 @@ public class scriptVehicleUpgradedInfo : MonoBehaviour
 
     public void UpdateSetvicesUI()
     {
-        MonoSingleton<scriptUI>.Instance.GetGasScrollBar.size = sc_VehicleData.GetSetGasValue / 10f;
-        MonoSingleton<scriptUI>.Instance.GetNitousScrollBar.size = sc_VehicleData.GetSetNitrousValue / 10f;
+        scriptUI.Instance.GetGasScrollBar.size = sc_VehicleData.GetSetGasValue / 10f;
+        scriptUI.Instance.GetNitousScrollBar.size = sc_VehicleData.GetSetNitrousValue / 10f;
         
         if (sc_VehicleData.GetSetEngineOilToggle > 10)
         {
-            MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetTogglesSprite[0];
-            MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.isOn = true;
+            scriptUI.Instance.GetEngineOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = scriptUI.Instance.GetTogglesSprite[0];
+            scriptUI.Instance.GetEngineOilToggle.isOn = true;
         }
         else if(sc_VehicleData.GetSetEngineOilToggle <= 10 && sc_VehicleData.GetSetEngineOilToggle > 0)
         {
-            MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetTogglesSprite[1];
-            MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.isOn = true;
+            scriptUI.Instance.GetEngineOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = scriptUI.Instance.GetTogglesSprite[1];
+            scriptUI.Instance.GetEngineOilToggle.isOn = true;
         }
         else if(sc_VehicleData.GetSetEngineOilToggle <= 0)
         {
-            MonoSingleton<scriptUI>.Instance.GetEngineOilToggle.isOn = false;
+            scriptUI.Instance.GetEngineOilToggle.isOn = false;
         }
 
         if (sc_VehicleData.GetSetGearOilToggle > 10)
         {
-            MonoSingleton<scriptUI>.Instance.GetGearOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetTogglesSprite[0];
-            MonoSingleton<scriptUI>.Instance.GetGearOilToggle.isOn = true;
+            scriptUI.Instance.GetGearOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = scriptUI.Instance.GetTogglesSprite[0];
+            scriptUI.Instance.GetGearOilToggle.isOn = true;
         }
         else if (sc_VehicleData.GetSetGearOilToggle <= 10 && sc_VehicleData.GetSetGearOilToggle > 0)
         {
-            MonoSingleton<scriptUI>.Instance.GetGearOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = MonoSingleton<scriptUI>.Instance.GetTogglesSprite[1];
-            MonoSingleton<scriptUI>.Instance.GetGearOilToggle.isOn = true;
+            scriptUI.Instance.GetGearOilToggle.GetComponent<Toggle>().graphic.GetComponent<Image>().sprite = scriptUI.Instance.GetTogglesSprite[1];
+            scriptUI.Instance.GetGearOilToggle.isOn = true;
         }
         else if (sc_VehicleData.GetSetGearOilToggle <= 0)
         {
-            MonoSingleton<scriptUI>.Instance.GetGearOilToggle.isOn = false;
+            scriptUI.Instance.GetGearOilToggle.isOn = false;
         }
     }
 
@@ -146,15 +146,15 @@ public class scriptVehicleUpgradedInfo : MonoBehaviour
         switch(color)
         {
             case scriptVehicleData.CarColorEnum.Red:
-                _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetRedMaterial;
+                _carBody.GetComponent<MeshRenderer>().material = scriptUI.Instance.GetRedMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Red;
                 break;
             case scriptVehicleData.CarColorEnum.Blue:
-                _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetBlueMaterial;
+                _carBody.GetComponent<MeshRenderer>().material = scriptUI.Instance.GetBlueMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Blue;
                 break;
             case scriptVehicleData.CarColorEnum.White:
-                _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetWhiteMaterial;
+                _carBody.GetComponent<MeshRenderer>().material = scriptUI.Instance.GetWhiteMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.White;
                 break;
             case scriptVehicleData.CarColorEnum.Origional:
@@ -162,23 +162,23 @@ public class scriptVehicleUpgradedInfo : MonoBehaviour
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Origional;
                 break;
             case scriptVehicleData.CarColorEnum.Yellow:
-                _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetYellowMaterial;
+                _carBody.GetComponent<MeshRenderer>().material = scriptUI.Instance.GetYellowMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Yellow;
                 break;
             case scriptVehicleData.CarColorEnum.Black:
-                _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetBlackMaterial;
+                _carBody.GetComponent<MeshRenderer>().material = scriptUI.Instance.GetBlackMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Black;
                 break;
             case scriptVehicleData.CarColorEnum.Gray:
-                _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetGrayMaterial;
+                _carBody.GetComponent<MeshRenderer>().material = scriptUI.Instance.GetGrayMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Gray;
                 break;
             case scriptVehicleData.CarColorEnum.Orange:
-                _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetOrangeMaterial;
+                _carBody.GetComponent<MeshRenderer>().material = scriptUI.Instance.GetOrangeMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Orange;
                 break;
             case scriptVehicleData.CarColorEnum.Pink:
-                _carBody.GetComponent<MeshRenderer>().material = MonoSingleton<scriptUI>.Instance.GetPinkMaterial;
+                _carBody.GetComponent<MeshRenderer>().material = scriptUI.Instance.GetPinkMaterial;
                 sc_VehicleData.GetSetCarColor = scriptVehicleData.CarColorEnum.Pink;
                 break;
         }
