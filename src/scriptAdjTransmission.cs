@@ -35,13 +35,13 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
     private void OnEnable()
     {
         // instantiate selected car
-        instanceCar =   Instantiate(Resources.Load("Vehicles/" + scriptJsonDataHandler.Instance.GetSetSelctedCar.name), new Vector3(-2000, 200, 0), Quaternion.identity) as GameObject; ;
+        instanceCar =   Instantiate(Resources.Load("Vehicles/" + scriptJsonDataHandler.Instance.GetSetSelctedCar.name), new Vector3(-2000, 200, 0), Quaternion.identity) as GameObject;
 
         // make the rigidbody kinematic
         instanceCar.GetComponent<Rigidbody>().isKinematic = true;
 
         // update the top # mph
-        scriptUI.Instance.GetSpeedoText.text = instanceCar.GetComponentInChildren<GasMotor>().GetSetTopSpeed + " mph"; ;
+        scriptUI.Instance.GetSpeedoText.text = instanceCar.GetComponentInChildren<GasMotor>().GetSetTopSpeed + " mph";
     }
 
     /// <summary>

@@ -89,7 +89,7 @@ public class scriptBannerRequest : MonoSingleton<scriptBannerRequest>
         interstitial.OnAdFailedToLoad += HandleOnAdLoadedFailed;
 
         // Closing restores the watch button and may refresh and save service data.
-        interstitial.OnAdClosed += HandleOnAdClose; ;
+        interstitial.OnAdClosed += HandleOnAdClose;
     }
 
     /// <summary>

@@ -77,10 +77,6 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
         // The item being shown must be hidden while _serialNumber still points at it, before the
         // index is reset.
         DisableCurrentText();
-        // The array made here is discarded right away when the field is pointed at
-        // _gasItmsListGameObj, so the field then refers to the serialized array itself.
-        _currentSelectedListRef = new Image[_gasItmsListGameObj.Length];
-        System.Array.Resize<Image>(ref _currentSelectedListRef, _gasItmsListGameObj.Length);
         // Every list opens on its first item.
         _serialNumber = 0;
         _currentSelectedListRef = _gasItmsListGameObj;
@@ -98,8 +94,6 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
         scriptSoundManager.Instance.TapButton();
         scriptUI.Instance.GetServiceNameText.text = "Engine Oil";
         DisableCurrentText();
-        _currentSelectedListRef = new Image[_egineOilItemsListGameObj.Length];
-        System.Array.Resize<Image>(ref _currentSelectedListRef, _egineOilItemsListGameObj.Length);
         _serialNumber = 0;
         _currentSelectedListRef = _egineOilItemsListGameObj;
         DisplayGearOilImages();
@@ -115,8 +109,6 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
         scriptSoundManager.Instance.TapButton();
         scriptUI.Instance.GetServiceNameText.text = "Gear Oil";
         DisableCurrentText();
-        _currentSelectedListRef = new Image[_gearOilItemsListGameObj.Length];
-        System.Array.Resize<Image>(ref _currentSelectedListRef, _gearOilItemsListGameObj.Length);
         _serialNumber = 0;
         _currentSelectedListRef = _gearOilItemsListGameObj;
         DisplayGearOilImages();
@@ -127,8 +119,6 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
         scriptSoundManager.Instance.TapButton();
         scriptUI.Instance.GetServiceNameText.text = "Nitrous";
         DisableCurrentText();
-        _currentSelectedListRef = new Image[_nitrousItemsListGameObj.Length];
-        System.Array.Resize<Image>(ref _currentSelectedListRef, _nitrousItemsListGameObj.Length);
         _serialNumber = 0;
         _currentSelectedListRef = _nitrousItemsListGameObj;
         DisplayGearOilImages();

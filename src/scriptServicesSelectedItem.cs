@@ -27,7 +27,7 @@ public class scriptServicesSelectedItem : MonoBehaviour {
 	public void DisplayInfo(){
 		// The cost box is rebuilt from scratch on every call, so the " / Video" suffix below never
 		// piles up across selections.
-		scriptServiceMenu.Instance.GetCostBox.text = ("Cost: "+_ServiceItemPrices).ToString();
+		scriptServiceMenu.Instance.GetCostBox.text = "Cost: "+_ServiceItemPrices;
 
 		// The watch button is set both ways here, so selecting a non-video item turns off a watch
 		// button left on by a previous video item.

@@ -49,11 +49,8 @@ public class scriptSpeedoMeter : MonoSingleton<scriptSpeedoMeter>
 
             var angle = Mathf.Lerp(0, 130, tParm);
             _needleAngle = angle;
-            // Only lean.z is used: the needle angle is passed straight to Euler as degrees, 0 to
-            // -130.
-            Quaternion lean = new Quaternion(0, 0, -angle, 1);
-
-            transform.rotation = Quaternion.Euler(0, 0, lean.z);
+            // The needle angle is passed straight to Euler as degrees, 0 to -130.
+            transform.rotation = Quaternion.Euler(0, 0, -angle);
             // Pitch follows the same value: 0.5 at rest, 1.5 at full rev.
             scriptCarSpeedAndGear.Instance.GetSetVehicleParentInstance.GetComponentInChildren<GasMotor>().snd.pitch = Mathf.Lerp(0.5f, 1.5f, tParm);
         }
@@ -65,9 +62,7 @@ public class scriptSpeedoMeter : MonoSingleton<scriptSpeedoMeter>
 
             var angle = Mathf.Lerp(0, 130, tParm);
             _needleAngle = angle;
-            Quaternion lean = new Quaternion(0, 0, -angle, 1);
-
-            transform.rotation = Quaternion.Euler(0, 0, lean.z);
+            transform.rotation = Quaternion.Euler(0, 0, -angle);
             scriptCarSpeedAndGear.Instance.GetSetVehicleParentInstance.GetComponentInChildren<GasMotor>().snd.pitch = Mathf.Lerp(0.5f, 1.5f, tParm);
         }
 
@@ -78,9 +73,7 @@ public class scriptSpeedoMeter : MonoSingleton<scriptSpeedoMeter>
             var angle = Mathf.Lerp(0, 130, rpm);
             _needleAngle = angle;
 
-            Quaternion lean = new Quaternion(0, 0, -angle, 1);
-
-            transform.rotation = Quaternion.Euler(0, 0, lean.z);
+            transform.rotation = Quaternion.Euler(0, 0, -angle);
         }
     }
 

@@ -52,9 +52,7 @@ public class scriptTimmer : MonoSingleton<scriptTimmer> {
         {
             span = new TimeSpan(0, 6, 0, 0, 0);           
 
-            DateTime dt;
-            dt = new DateTime();
-            dt = DateTime.Now.Add(span);
+            DateTime dt = DateTime.Now.Add(span);
 
             scriptJsonDataHandler.Instance.GetSetTime_6_Hours = dt.ToString();
             
@@ -68,9 +66,7 @@ public class scriptTimmer : MonoSingleton<scriptTimmer> {
 
                 span = new TimeSpan(0, 6, 0, 0, 0);
 
-                DateTime dt;
-                dt = new DateTime();
-                dt = DateTime.Now.Add(span);
+                DateTime dt = DateTime.Now.Add(span);
 
                 scriptJsonDataHandler.Instance.GetSetTime_6_Hours = dt.ToString();
                 scriptUI.Instance.Get_6_hours_VideoAdNotificationPanel.gameObject.SetActive(true);
