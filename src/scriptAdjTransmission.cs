@@ -185,7 +185,7 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
         GearboxTransmission tempGB;
         ContinuousTransmission tempCT;
         Suspension tempS;
-        bool foundDip1 = false;
+        bool foundDip = false;
         string lastTransform = string.Empty;
 
         // A null or empty outputDrives skips the walk and leaves -1.
@@ -200,7 +200,7 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
                 driveForce = motor.outputDrives[0];
 
                 // The loop stops only at a suspension or a dead end, so the chain must reach one.
-                while (!foundDip1)
+                while (!foundDip)
                 {
                     if (driveForce)
                     {
@@ -232,7 +232,7 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
                             {
                                 // dip in chain
                                 topMetersPerSec = -1;
-                                foundDip1 = true;
+                                foundDip = true;
                                 lastTransform = tempTransmission.transform.name;
                             }
                         }
@@ -254,14 +254,14 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
                             }
                             // The walk ends at the first suspension, whether or not it has a
                             // wheel.
-                            foundDip1 = true;
+                            foundDip = true;
                             lastTransform = tempS.transform.name;
                         }
                         else
                         {
                             // dip in chain
                             topMetersPerSec = -1;
-                            foundDip1 = true;
+                            foundDip = true;
                             lastTransform = motor.transform.name;
                         }
                     }
@@ -269,7 +269,7 @@ public class scriptAdjTransmission : MonoSingleton<scriptAdjTransmission>
                     {
                         // dip in chain
                         topMetersPerSec = -1;
-                        foundDip1 = true;
+                        foundDip = true;
                         lastTransform = motor.transform.name;
                     }
                 }

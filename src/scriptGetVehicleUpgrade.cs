@@ -226,12 +226,12 @@ public class scriptGetVehicleUpgrade : MonoBehaviour {
 
     public void GetVehicleRatio()
     {
-        float[] tempArray = scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios;
+        float[] gearRatios = scriptJsonDataHandler.Instance.GetSetSelctedCarUpgradedInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios;
         // Gears 0 and 1 keep their prefab ratios; saved ratio 0 maps to gear 2, so the saved array
         // needs gears.Length - 2 entries.
         for (int a = 2; a < this.GetComponentInChildren<GearboxTransmission>().gears.Length; a++)
         {
-            this.GetComponentInChildren<GearboxTransmission>().gears[a].ratio = tempArray[a - 2];
+            this.GetComponentInChildren<GearboxTransmission>().gears[a].ratio = gearRatios[a - 2];
         }
     }
 

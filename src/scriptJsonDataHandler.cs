@@ -111,7 +111,7 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 		scriptVehicleUpgradedInfo vehicleInfo = purchasedCar.GetComponent<scriptVehicleUpgradedInfo> ();
 		// Returns null when nothing has been saved yet; this is handled by the check before Add
 		// below.
-		List<scriptVehicleData> temp = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
+		List<scriptVehicleData> savedCars = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
 		vehicleInfo.ReturnVehicleClassReferece.GetSetBuyBool = true;
 		// The first car bought becomes the selected car automatically.
 		if (_currentSelectedCar == null) 
@@ -128,11 +128,11 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 		// Refreshes the service display of the current selection, which may be a different car
 		// from the one just bought.
 		_currentSelectedCarUpdateInfo.UpdateSetvicesUI();
-		if(temp == null){temp = new List<scriptVehicleData> ();}
+		if(savedCars == null){savedCars = new List<scriptVehicleData> ();}
 		// Appends without checking for an existing entry, so buying the same car twice stores it
 		// twice.
-		temp.Add (vehicleInfo.ReturnVehicleClassReferece);
-		string json = JsonConvert.SerializeObject (temp);
+		savedCars.Add (vehicleInfo.ReturnVehicleClassReferece);
+		string json = JsonConvert.SerializeObject (savedCars);
 		PlayerPrefs.SetString("PurchasedCarData", json);
 	}
 
@@ -142,18 +142,18 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 	/// <param name="selectedCar">Selected car.</param>
 	public void SwitchSelectedCar(Transform selectedCar)
 	{	
-		List<scriptVehicleData> temp = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
+		List<scriptVehicleData> savedCars = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
 		// Both lookups expect the new car and the current car to already be in the saved list and
 		// a current car to be set.
-		scriptVehicleData selectedData = temp.Find(x=>x.GetCarName==(selectedCar.name));
+		scriptVehicleData selectedData = savedCars.Find(x=>x.GetCarName==(selectedCar.name));
 		selectedData.GetSetSelectBool = true;
-		selectedData = temp.Find(x=>x.GetCarName==(_currentSelectedCar.name));
+		selectedData = savedCars.Find(x=>x.GetCarName==(_currentSelectedCar.name));
 		selectedData.GetSetSelectBool = false;
 		// Updates the live component flags as well as the saved copies so that memory and storage
 		// agree.
 		selectedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSelectBool = true;
 		_currentSelectedCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece.GetSetSelectBool = false;
-		string json = JsonConvert.SerializeObject(temp);
+		string json = JsonConvert.SerializeObject(savedCars);
 		PlayerPrefs.SetString("PurchasedCarData", json);
 		_currentSelectedCar = selectedCar;
 		_currentSelectedCarUpdateInfo = selectedCar.GetComponent<scriptVehicleUpgradedInfo>();
@@ -167,19 +167,19 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 	/// <param name="otherCar">Other car.</param>
 	public void UpdateCarColour(Transform otherCar)
 	{
-		List<scriptVehicleData> temp = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
-		foreach (scriptVehicleData item in temp) 
+		List<scriptVehicleData> savedCars = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
+		foreach (scriptVehicleData item in savedCars) 
 		{
 			if (item.GetCarName == otherCar.name) 
 			{
 				// Removing from the list while iterating is allowed only because the loop breaks
 				// right after; dropping the break would throw on the next step.
-				temp.Remove (item);
-				temp.Add (otherCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece); 
+				savedCars.Remove (item);
+				savedCars.Add (otherCar.GetComponent<scriptVehicleUpgradedInfo>().ReturnVehicleClassReferece); 
 				break;
 			}
 		}
-		string json = JsonConvert.SerializeObject (temp);
+		string json = JsonConvert.SerializeObject (savedCars);
 		PlayerPrefs.SetString("PurchasedCarData", json);
 	}
 
@@ -190,15 +190,15 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 	{
 		// Replaces the saved entry of the selected car with its live data, putting it last in the
 		// list. A car with no saved entry is not added.
-		List<scriptVehicleData> temp = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
-		foreach (scriptVehicleData item in temp) {
+		List<scriptVehicleData> savedCars = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
+		foreach (scriptVehicleData item in savedCars) {
 			if (item.GetCarName == _currentSelectedCar.name) {
-				temp.Remove (item);
-				temp.Add (_currentSelectedCar.GetComponent<scriptVehicleUpgradedInfo> ().ReturnVehicleClassReferece);
+				savedCars.Remove (item);
+				savedCars.Add (_currentSelectedCar.GetComponent<scriptVehicleUpgradedInfo> ().ReturnVehicleClassReferece);
 				break;
 			}
 		}
-		string json = JsonConvert.SerializeObject (temp);
+		string json = JsonConvert.SerializeObject (savedCars);
 		PlayerPrefs.SetString("PurchasedCarData", json);
 	}
 
@@ -209,43 +209,43 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 	{
 		// Copies each saved record onto the scene vehicle with the same name. Vehicles with no
 		// record keep their scene defaults.
-		List<scriptVehicleData> temp = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
-		if (temp != null) 
+		List<scriptVehicleData> savedCars = JsonConvert.DeserializeObject<List<scriptVehicleData>> (PlayerPrefs.GetString("PurchasedCarData"));
+		if (savedCars != null) 
 		{
 			Transform[] siblingCarList = scriptGarageMenu.Instance.GetVehicleList;
 			{
 				foreach (Transform item in siblingCarList) 
 				{
-					scriptVehicleData obj = temp.Find(x =>x.GetCarName == item.name );
-					if (obj != null) 
+					scriptVehicleData savedCar = savedCars.Find(x =>x.GetCarName == item.name );
+					if (savedCar != null) 
 					{
-						scriptVehicleUpgradedInfo temp1 = item.GetComponent<scriptVehicleUpgradedInfo> ();
-						temp1.ReturnVehicleClassReferece.GetSetEngineInfoArray = obj.GetSetEngineInfoArray; 
-						temp1.ReturnVehicleClassReferece.GetSetDriveTrainInfoArray = obj.GetSetDriveTrainInfoArray; 
-						temp1.ReturnVehicleClassReferece.GetSetBoltsOnsInfoArray = obj.GetSetBoltsOnsInfoArray; 
-						temp1.ReturnVehicleClassReferece.GetSetBuyBool = obj.GetSetBuyBool;
-						temp1.ReturnVehicleClassReferece.GetSetSelectBool = obj.GetSetSelectBool;
-						temp1.ReturnVehicleClassReferece.GetSetGasValue = obj.GetSetGasValue;
-						temp1.ReturnVehicleClassReferece.GetSetSyntheticGas = obj.GetSetSyntheticGas;
-						temp1.ReturnVehicleClassReferece.GetSetEngineOilToggle = obj.GetSetEngineOilToggle;
-						temp1.ReturnVehicleClassReferece.GetSetSyntheticEngineOil = obj.GetSetSyntheticEngineOil;
-						temp1.ReturnVehicleClassReferece.GetSetGearOilToggle = obj.GetSetGearOilToggle;
-						temp1.ReturnVehicleClassReferece.GetSetSyntheticGearOil = obj.GetSetSyntheticGearOil;
-						temp1.ReturnVehicleClassReferece.GetSetNitrousValue = obj.GetSetNitrousValue;
-						temp1.ReturnVehicleClassReferece.GetSetNitrousLevel = obj.GetSetNitrousLevel;
-                        temp1.ReturnVehicleClassReferece.GetSetIsCarAutomatic = obj.GetSetIsCarAutomatic;
-                        temp1.ReturnVehicleClassReferece.GetSetInitGearRatios = obj.GetSetInitGearRatios;
-                        temp1.ReturnVehicleClassReferece.GetSetChangedGearRatios = obj.GetSetChangedGearRatios;
-                        temp1.SetCarColour(obj.GetSetCarColor);
+						scriptVehicleUpgradedInfo vehicleInfo = item.GetComponent<scriptVehicleUpgradedInfo> ();
+						vehicleInfo.ReturnVehicleClassReferece.GetSetEngineInfoArray = savedCar.GetSetEngineInfoArray; 
+						vehicleInfo.ReturnVehicleClassReferece.GetSetDriveTrainInfoArray = savedCar.GetSetDriveTrainInfoArray; 
+						vehicleInfo.ReturnVehicleClassReferece.GetSetBoltsOnsInfoArray = savedCar.GetSetBoltsOnsInfoArray; 
+						vehicleInfo.ReturnVehicleClassReferece.GetSetBuyBool = savedCar.GetSetBuyBool;
+						vehicleInfo.ReturnVehicleClassReferece.GetSetSelectBool = savedCar.GetSetSelectBool;
+						vehicleInfo.ReturnVehicleClassReferece.GetSetGasValue = savedCar.GetSetGasValue;
+						vehicleInfo.ReturnVehicleClassReferece.GetSetSyntheticGas = savedCar.GetSetSyntheticGas;
+						vehicleInfo.ReturnVehicleClassReferece.GetSetEngineOilToggle = savedCar.GetSetEngineOilToggle;
+						vehicleInfo.ReturnVehicleClassReferece.GetSetSyntheticEngineOil = savedCar.GetSetSyntheticEngineOil;
+						vehicleInfo.ReturnVehicleClassReferece.GetSetGearOilToggle = savedCar.GetSetGearOilToggle;
+						vehicleInfo.ReturnVehicleClassReferece.GetSetSyntheticGearOil = savedCar.GetSetSyntheticGearOil;
+						vehicleInfo.ReturnVehicleClassReferece.GetSetNitrousValue = savedCar.GetSetNitrousValue;
+						vehicleInfo.ReturnVehicleClassReferece.GetSetNitrousLevel = savedCar.GetSetNitrousLevel;
+                        vehicleInfo.ReturnVehicleClassReferece.GetSetIsCarAutomatic = savedCar.GetSetIsCarAutomatic;
+                        vehicleInfo.ReturnVehicleClassReferece.GetSetInitGearRatios = savedCar.GetSetInitGearRatios;
+                        vehicleInfo.ReturnVehicleClassReferece.GetSetChangedGearRatios = savedCar.GetSetChangedGearRatios;
+                        vehicleInfo.SetCarColour(savedCar.GetSetCarColor);
                         // The auto-shift toggle follows whichever car was restored last; the
                         // selected-car branch below sets it again from the selected car.
-                        scriptUI.Instance.GetAutoShiftToggle.isOn = obj.GetSetIsCarAutomatic;
-						if (obj.GetSetSelectBool) 
+                        scriptUI.Instance.GetAutoShiftToggle.isOn = savedCar.GetSetIsCarAutomatic;
+						if (savedCar.GetSetSelectBool) 
 						{
 							_currentSelectedCar = item;
-							_currentSelectedCarUpdateInfo = temp1;
+							_currentSelectedCarUpdateInfo = vehicleInfo;
                             _currentSelectedCarUpdateInfo.UpdateSetvicesUI();
-                            scriptUI.Instance.GetCarDisplayName.text = obj.GetCarName;
+                            scriptUI.Instance.GetCarDisplayName.text = savedCar.GetCarName;
 						}
 					}
 				}
@@ -298,43 +298,43 @@ public class scriptJsonDataHandler : MonoSingleton<scriptJsonDataHandler>
 	/// <param name="i">iteration focus to detect where race has been won and what cup it is.</param>
 	public void SaveCupRaceData(int i)
 	{
-		RaceData temp = scriptRaceMenu.Instance.ReturnRaceData;
+		RaceData raceData = scriptRaceMenu.Instance.ReturnRaceData;
 		// A cup name not matched here still saves the unchanged data.
 		switch(scriptEntryPayOut.GetSetCupName)
 		{
 		case "A Cup":
-			if (i + 1 > temp.GetCup_A_Data) {
-				temp.GetCup_A_Data++;
+			if (i + 1 > raceData.GetCup_A_Data) {
+				raceData.GetCup_A_Data++;
 			}
 			break;
 		case "B Cup":
-			if (i + 1 > temp.GetCup_B_Data) {
-				temp.GetCup_B_Data++;
+			if (i + 1 > raceData.GetCup_B_Data) {
+				raceData.GetCup_B_Data++;
 			}
 			break;
 		case "C Cup":
-			if (i + 1 > temp.GetCup_C_Data) {
-				temp.GetCup_C_Data++;
+			if (i + 1 > raceData.GetCup_C_Data) {
+				raceData.GetCup_C_Data++;
 			}
 			break;
 		case "Pro Cup":
-			if (i + 1 > temp.GetCup_Pro_Data) {
-				temp.GetCup_Pro_Data++;
+			if (i + 1 > raceData.GetCup_Pro_Data) {
+				raceData.GetCup_Pro_Data++;
 			}
 			break;
 		}
-		string json = JsonConvert.SerializeObject (temp);
+		string json = JsonConvert.SerializeObject (raceData);
 		PlayerPrefs.SetString ("RaceData", json);
-		scriptRaceMenu.Instance.ReturnRaceData = temp;
+		scriptRaceMenu.Instance.ReturnRaceData = raceData;
 	}
 
 	public void QuickRaceDataIncrease()
 	{
-		RaceData temp = scriptRaceMenu.Instance.ReturnRaceData;
-		temp.GetQuickRaceData++;
-		string json = JsonConvert.SerializeObject (temp);
+		RaceData raceData = scriptRaceMenu.Instance.ReturnRaceData;
+		raceData.GetQuickRaceData++;
+		string json = JsonConvert.SerializeObject (raceData);
 		PlayerPrefs.SetString ("RaceData", json);
-		scriptRaceMenu.Instance.ReturnRaceData = temp;
+		scriptRaceMenu.Instance.ReturnRaceData = raceData;
 	}
 
 	public void SavePreRacePurchasedItemData()

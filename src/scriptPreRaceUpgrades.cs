@@ -69,12 +69,12 @@ public class scriptPreRaceUpgrades : MonoSingleton<scriptPreRaceUpgrades> {
     /// <summary>
     /// Only sets purchased sprites; unset entries keep whatever sprite the button already shows.
     /// </summary>
-    public void UIUpdate(bool[] tempBoolArray)
+    public void UIUpdate(bool[] purchasedItems)
     {
 
-        for (int a = 0; a < tempBoolArray.Length; a++)
+        for (int a = 0; a < purchasedItems.Length; a++)
         {
-            if (tempBoolArray[a])
+            if (purchasedItems[a])
             {
                 scriptUI.Instance.PreRaceItemButtons[a].GetComponent<Image>().sprite = scriptUI.Instance.PreRaceItemSprites[a + 3];
 

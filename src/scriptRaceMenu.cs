@@ -136,17 +136,17 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
     /// enable previovious race only
     /// which means 1-1 is done before 1-2
     /// </summary>
-    /// <param name="other"></param>
-    public void RaceTypeEnableMethod(string other)
+    /// <param name="cupName"></param>
+    public void RaceTypeEnableMethod(string cupName)
     {
 
         // The cup name is stored first because OtherDecision reads it back from scriptEntryPayOut
         // rather than taking a parameter.
-        scriptEntryPayOut.GetSetCupName = other;
+        scriptEntryPayOut.GetSetCupName = cupName;
         int _rank = 0;
         // An unknown cup name leaves rank at 0, so the menu falls back to only the first race
         // being playable.
-        switch (other)
+        switch (cupName)
         {
             case "A Cup":
                 _rank = _rd.GetCup_A_Data;
@@ -181,7 +181,7 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
             scriptUI.Instance.GetRaceButtons[_rank].interactable = true;
             scriptUI.Instance.GetRaceButtons[_rank].GetComponent<Image>().sprite = scriptUI.Instance.GetRaceButtonsEnableSprite;
             scriptUI.Instance.GetRaceTraphyImage[_rank].GetComponent<Image>().enabled = false;
-            DisableRaceButton(other);
+            DisableRaceButton(cupName);
         }
         else // if not well enable the race buttons 
         {
@@ -251,7 +251,7 @@ public class scriptRaceMenu : MonoSingleton<scriptRaceMenu>
     /// enable previous quest only
     /// which means that 1-1 is done before 1-2
     /// </summary>
-    void DisableRaceButton(string other)
+    void DisableRaceButton(string cupName)
     {
 
         // Starts at 1 so the first race, enabled by the caller, is left playable.

@@ -76,12 +76,11 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
         scriptUI.Instance.GetServiceNameText.text = "Gas";
         // The item being shown must be hidden while _serialNumber still points at it, before the
         // index is reset.
-        DisableCurrentText();
+        DisableCurrentItem();
         // Every list opens on its first item.
         _serialNumber = 0;
         _currentSelectedListRef = _gasItmsListGameObj;
-        // Although the name says gear oil, this displays whichever list is current.
-        DisplayGearOilImages();
+        DisplaySelectedItem();
     }
 
     /// <summary>
@@ -93,10 +92,10 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
     {
         scriptSoundManager.Instance.TapButton();
         scriptUI.Instance.GetServiceNameText.text = "Engine Oil";
-        DisableCurrentText();
+        DisableCurrentItem();
         _serialNumber = 0;
         _currentSelectedListRef = _egineOilItemsListGameObj;
-        DisplayGearOilImages();
+        DisplaySelectedItem();
     }
 
     /// <summary>
@@ -108,20 +107,20 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
     {
         scriptSoundManager.Instance.TapButton();
         scriptUI.Instance.GetServiceNameText.text = "Gear Oil";
-        DisableCurrentText();
+        DisableCurrentItem();
         _serialNumber = 0;
         _currentSelectedListRef = _gearOilItemsListGameObj;
-        DisplayGearOilImages();
+        DisplaySelectedItem();
     }
 
     public void ShowNitrousItemsList()
     {
         scriptSoundManager.Instance.TapButton();
         scriptUI.Instance.GetServiceNameText.text = "Nitrous";
-        DisableCurrentText();
+        DisableCurrentItem();
         _serialNumber = 0;
         _currentSelectedListRef = _nitrousItemsListGameObj;
-        DisplayGearOilImages();
+        DisplaySelectedItem();
     }
 
     /// <summary>
@@ -135,7 +134,7 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
         if (_serialNumber < (_currentSelectedListRef.Length - 1))
         {
             _serialNumber++;
-            DisplayGearOilImages();
+            DisplaySelectedItem();
         }
 
     }
@@ -149,7 +148,7 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
             if (_serialNumber > 0)
             {
                 _serialNumber--;
-                DisplayGearOilImages();
+                DisplaySelectedItem();
             }
   }
     /// <summary>
@@ -166,7 +165,7 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
     /// <summary>
     /// This method disables the currently shown item of the current list.
     /// </summary>
-    private void DisableCurrentText()
+    private void DisableCurrentItem()
     {
         // An empty current list is skipped so it is not indexed.
         if (_currentSelectedListRef.Length > 0)
@@ -176,7 +175,7 @@ public class scriptServiceMenu : MonoSingleton<scriptServiceMenu> {
     /// <summary>
     /// This method enables the selected( based on the varible _serialNumber) image.
     /// </summary>
-    private void DisplayGearOilImages()
+    private void DisplaySelectedItem()
     {
         // Assumes the current list is not empty and _serialNumber is within its range; an empty
         // list would throw here.

@@ -65,13 +65,13 @@ public class scriptTrafficInstanciator : MonoSingleton<scriptTrafficInstanciator
     /// Moves every traffic car to the saved pose, then shows them when the argument is true or
     /// hides them when false.
     /// </summary>
-    public void ResetAll(bool other)
+    public void ResetAll(bool active)
     {
         foreach (Transform traffic in _trafficCars)
         {
             traffic.position = initPos;
             traffic.rotation = initRot;
-            traffic.gameObject.SetActive (other);
+            traffic.gameObject.SetActive (active);
         }
     }
 

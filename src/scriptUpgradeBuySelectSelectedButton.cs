@@ -73,8 +73,8 @@ public class scriptUpgradeBuySelectSelectedButton : MonoSingleton<scriptUpgradeB
 		scriptVehicleUpgradedInfo selectCar = _selectCar.GetComponent<scriptVehicleUpgradedInfo>();
 
 		// Every button is hidden first so exactly one of buy, select or selected shows afterwards.
-		foreach(Button go in _buySelectSelectedButton){
-			go.gameObject.SetActive(false);
+		foreach(Button button in _buySelectSelectedButton){
+			button.gameObject.SetActive(false);
 
 		}
 
